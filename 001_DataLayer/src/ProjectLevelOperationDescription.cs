@@ -1,0 +1,13 @@
+namespace DataLayer
+{
+    /// <summary>
+    /// Description text offered for a single project.
+    /// </summary>
+    public class ProjectLevelOperationDescription
+    {
+        public int ProjectLevelOperationsDescriptionId { get; set; }
+        public int ProjectId { get; set; }
+        public Project Project { get; set; }
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace prilaZa.Contract
+{
+    /// <summary>
+    /// Login lookup plus rules on whose time a user may record.
+    /// </summary>
+    public interface IUserReadModelFacade
+    {
+        EmployeeReadModel GetEmployee( int id );
+        EmployeeReadModel GetEmployee( string loginName, string password );
+        List<EmployeeNameReadModel> EmployeesICanCaptureFor( int id );
+        bool CanICaptureForEmployee( int id, int employeeId );
+    }
+}

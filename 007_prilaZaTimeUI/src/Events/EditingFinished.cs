@@ -1,0 +1,11 @@
+namespace prilaZa.Time.UI.Events
+{
+    /// <summary>
+    /// Marker event that carries no data.
+    /// </summary>
+    public class EditingFinished
+    {
+        public EditingFinished() {
+        }
+    }
+}

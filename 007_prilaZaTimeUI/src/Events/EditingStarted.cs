@@ -1,0 +1,10 @@
+namespace prilaZa.Time.UI.Events
+{
+    /// <summary>
+    /// Marker event that carries no data.
+    /// </summary>
+    public class EditingStarted {
+        public EditingStarted() {
+        }
+    }
+}

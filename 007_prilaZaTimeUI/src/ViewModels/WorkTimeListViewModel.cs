@@ -1,0 +1,49 @@
+using prilaZa.Time.Common.EventAggregator;
+using prilaZa.Time.Common.RM;
+using prilaZa.Time.UI.Commands;
+using prilaZa.Time.UI.Events;
+using System;
+using System.Collections.Generic;
+
+namespace prilaZa.Time.UI.ViewModels
+{
+    /// <summary>
+    /// Subscribes itself to DataSourceChanged on the hub as soon as it is constructed, so every
+    /// instance receives that event from creation on.
+    /// </summary>
+    public class WorkTimeListViewModel
+    {
+        private readonly IEventHub EventHub;
+        private List<WorkTimeRM> _workTimes;
+        private RelayCommand _editCommand;
+        private bool _isEditing;
+
+        public WorkTimeListViewModel(IEventHub eventHub)
+        {
+            EventHub = eventHub;
+            EventHub.Subscribe<DataSourceChanged>(this, OnDatasourceChanged);
+        }
+
+        private void OnDatasourceChanged(DataSourceChanged e)
+        {
+        }
+
+        /// <summary>
+        /// Created on first access and then reused, so every binding gets the same command; it runs
+        /// DeleteItems and is enabled by CanDeleteItems.
+        /// </summary>
+        public RelayCommand EditCommand { get { return _editCommand ?? (_editCommand = new RelayCommand(x => DeleteItems(), x => CanDeleteItems())); } }
+
+        private void DeleteItems()
+        {
+        }
+
+        private bool CanDeleteItems()
+        {
+            // Enabled only while something is selected and no edit is in progress.
+            return (SelectedItem != null) && (!_isEditing);
+        }
+
+        private object SelectedItem { get; set; }
+    }
+}
