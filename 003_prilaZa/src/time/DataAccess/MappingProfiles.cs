@@ -14,6 +14,11 @@ namespace prilaZa.time.DataAccess
     {
         public MappingProfiles()
         {
+            // Rows hold durations and times of day as TimeSpan, events and read models as DateTime
+            // counted from DateTime.MinValue.
+            CreateMap<DateTime, TimeSpan>().ConvertUsing(src => new TimeSpan(src.Ticks));
+            CreateMap<TimeSpan, DateTime>().ConvertUsing(src => DateTime.MinValue.Add(src));
+
             CreateMap<DataLayer.Day, WorkDayCreatedEvent>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => AggregateId.FromValue(src.Id)))
                 .ForMember(dest => dest.EmployeeId, opt => opt.MapFrom(src => AggregateId.FromValue(src.EmployeeId)));           
