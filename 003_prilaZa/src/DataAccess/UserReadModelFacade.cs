@@ -38,7 +38,7 @@ namespace prilaZa.DataAccess
             return EmployeesICanCaptureFor(id).Find(e => e.Id == employeeId) != null;
         }
 
-        private prilaZa.Contract.EmployeeReadModel ConvertToEmployeeReadModel(DataLayer.Employee employee)
+        private static prilaZa.Contract.EmployeeReadModel ConvertToEmployeeReadModel(DataLayer.Employee employee)
         {
             EmployeeReadModel emplReadModel = new EmployeeReadModel
             {
@@ -52,7 +52,7 @@ namespace prilaZa.DataAccess
             return emplReadModel;
         }
 
-        private EmployeeNameReadModel ConvertToEmployeeNameReadModel(DataLayer.Employee employee)
+        private static EmployeeNameReadModel ConvertToEmployeeNameReadModel(DataLayer.Employee employee)
         {
             return new EmployeeNameReadModel
             {

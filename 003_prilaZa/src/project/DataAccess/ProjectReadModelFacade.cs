@@ -207,7 +207,7 @@ namespace prilaZa.project.DataAccess
                 .First(p => p.ProjectId == projectId);
         }
 
-        private ProjectReadModel ConvertToProjectReadModel(Project project)
+        private static ProjectReadModel ConvertToProjectReadModel(Project project)
         {
             return new ProjectReadModel
             {
