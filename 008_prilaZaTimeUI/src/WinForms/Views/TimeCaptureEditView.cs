@@ -12,7 +12,6 @@ using prilaZa.Time.Common.EventAggregator;
 using prilaZa.Time.Common.Logging;
 using prilaZa.Time.Common.RM;
 using prilaZa.Time.UI.Events;
-using prilaZa.Time.UI.Models;
 using prilaZa.Time.UI.WinForms.Controls;
 using prilaZa.Time.UI.WinForms.Resources;
 
