@@ -194,7 +194,7 @@ namespace prilaZa.Time.UI.WinForms.Controls
             throw new FormatException();
           }
           hour = Convert.ToInt32(text.Substring(0,pointIndex));
-          minute = (int)((Convert.ToDouble(text,System.Globalization.CultureInfo.GetCultureInfo("en-EN").NumberFormat) - hour) * 100 * 0.6);
+          minute = (int)((Convert.ToDouble(text,System.Globalization.CultureInfo.InvariantCulture.NumberFormat) - hour) * 100 * 0.6);
         }
         else
         {
