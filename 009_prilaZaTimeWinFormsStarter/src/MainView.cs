@@ -392,13 +392,13 @@ namespace prilaZa.Time.WinForms.Starter
             }
 
             StartTimer();
-            if (ev.Result == LoginResult.OK)
+            if (ev.Result == LoginResult.SameUser)
             {
                 ShowView(GetDefaultView());
             }
             else
             {
-                // On any result other than OK, existing views are closed before the default view
+                // On any result other than SameUser, existing views are closed before the default view
                 // is shown.
                 CloseAllViews();
                 ShowView(GetDefaultView());
