@@ -31,8 +31,11 @@ namespace prilaZa.Time.UI.WinForms.Views
             _editView.Dock = DockStyle.Fill;
             splitContainer1.Panel2.Controls.Add(_editView);
 
-            toolStripContainer1.TopToolStripPanel.Controls.Add(_editView.GetToolStrip());
-            toolStripContainer1.TopToolStripPanel.Controls.Add(_listView.GetToolStrip());
+            // One strip holds the buttons of both views: Mono draws only the first strip of a
+            // ToolStripPanel.
+            var toolStrip = _listView.GetToolStrip();
+            ToolStripManager.Merge(_editView.GetToolStrip(), toolStrip);
+            toolStripContainer1.TopToolStripPanel.Controls.Add(toolStrip);
 
             // The statistics view subscribes to its events before the edit and list views
             // initialize.
