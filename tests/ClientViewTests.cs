@@ -4,11 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using prilaZa.Services;
 using prilaZa.Time.Common.DTO;
+using prilaZa.Time.Common.RM;
 using prilaZa.Time.UI;
 using prilaZa.Time.UI.Services;
+using prilaZa.Time.UI.WinForms.Controls;
 using prilaZa.Time.UI.WinForms.Views;
 using prilaZa.Time.WinForms.Starter;
 using Xunit;
@@ -23,6 +26,44 @@ namespace prilaZa.Tests
     {
         private readonly ServerFixture _server;
         private string _messageBox;
+
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> UiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>
+        /// Runs a test's UI work on one thread for all tests, as the program runs its forms, with
+        /// awaits resuming on it.
+        /// </summary>
+        private static void OnUiThread(Action work)
+        {
+            if (!UiWork.IsAddingCompleted && UiThread == null)
+            {
+                UiThread = new Thread(() =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    foreach (var next in UiWork.GetConsumingEnumerable())
+                    {
+                        next();
+                    }
+                }) { IsBackground = true };
+                UiThread.SetApartmentState(ApartmentState.STA);
+                UiThread.Start();
+            }
+
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                UiWork.Add(() =>
+                {
+                    try { work(); }
+                    catch (Exception e) { failure = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e); }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            failure?.Throw();
+        }
+
+        private static Thread UiThread;
 
         public ClientViewTests(ServerFixture server)
         {
@@ -79,6 +120,7 @@ namespace prilaZa.Tests
 
         private MainView SignedIn(string name)
         {
+            ServerFixture.ForgetOptions();
             var main = new MainView();
             main.Show();
             main.InitializeAsync();
@@ -88,8 +130,46 @@ namespace prilaZa.Tests
             Field<TextBox>(login, "passwordTextBox").Text = name;
             Field<Button>(login, "okButton").PerformClick();
             Pump(() => Field<TimeCaptureView>(main, "_timeCaptureView") != null && ListView(main).Controls.Count > 0
-                && Field<ListBox>(ListView(main), "workTimes").Enabled);
+                && Field<ListBox>(ListView(main), "workTimes").Enabled && Field<WorkDayRM>(ListView(main), "_workDay") != null, () => "signed in");
             return main;
+        }
+
+        /// <summary>
+        /// Closes the main view as the program does on exit: its views first, which ends their
+        /// subscriptions to the shared event hub.
+        /// </summary>
+        private static void Close(MainView main)
+        {
+            Call(main, "CloseAllViews");
+            main.Close();
+            var hub = (prilaZa.Time.Common.EventAggregator.EventHub)typeof(MainView).GetField("_eventHub", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            hub.Unsubscribe(main);
+        }
+
+        private static void ChooseDate(TimeCaptureListView list, DateTime date)
+        {
+            Field<MonthCalendar>(list, "monthCalendar").SetDate(date);
+            Call(list, "monthCalendar_DateSelected", null, new DateRangeEventArgs(date, date));
+            Pump(() => Field<ListBox>(list, "workTimes").Enabled && Field<WorkDayRM>(list, "_workDay")?.Date == date,
+                () => "date " + date);
+        }
+
+        /// <summary>
+        /// Starts a new entry from the list's strip and fills begin, end and the first project.
+        /// </summary>
+        private static void NewWorkTime(TimeCaptureListView list, TimeCaptureEditView edit, DateTime date, int beginHour, int endHour)
+        {
+            Field<ToolStripButton>(list, "newButton").PerformClick();
+            Pump(() => Field<TimeControl>(edit, "begin").Enabled);
+            EnterTimes(edit, date, beginHour, endHour);
+            Field<ComboBox>(edit, "projectId").SelectedIndex = 1;
+        }
+
+        private static void EnterTimes(TimeCaptureEditView edit, DateTime date, int beginHour, int endHour)
+        {
+            Field<TimeControl>(edit, "begin").Value = date.AddHours(beginHour);
+            Field<TimeControl>(edit, "end").Value = date.AddHours(endHour);
+            Call(edit, "end_Leave", null, EventArgs.Empty);
         }
 
         private static TimeCaptureListView ListView(MainView main) => Field<TimeCaptureListView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_listView");
@@ -99,61 +179,182 @@ namespace prilaZa.Tests
         [Fact]
         public void TimeCaptureViewShowsASampleEmployeesDay()
         {
-            var account = _server.LogIn("carl");
-            var readModels = new RestTimeCaptureReadModelService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
-            var capture = new RestTimeCaptureService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
-            var options = new OptionsServiceClient(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
-            var day = DateTime.Today.AddDays(-3);
-            capture.CreateWorkDay(3, day).Wait();
-            var workTime = WorkTimeDto.New(readModels.GetWorkDay(3, day).Result.Id, 3, day);
-            workTime.Duration = TimeSpan.FromHours(3);
-            workTime.ProjectId = 1;
-            capture.CaptureWorkTime(workTime).Wait();
-
-            var config = new prilaZa.Time.UI.Configuration(options, Path.GetTempFileName());
-            var hub = new prilaZa.Time.Common.EventAggregator.EventHub();
-            var statisticsView = new TimeCaptureStatisticsView(readModels, CancellationToken.None, hub);
-            var listView = new TimeCaptureListView(readModels, capture, statisticsView, CancellationToken.None, hub, new NoLogger(), config);
-            var editView = new TimeCaptureEditView(readModels, capture, CancellationToken.None, hub, new NoLogger(), config);
-            using (var view = new TimeCaptureView(listView, editView, statisticsView))
+            OnUiThread(() =>
             {
-                view.Show();
-                var initialized = view.InitializeAsync();
-                Pump(() => initialized.IsCompleted);
-                Field<MonthCalendar>(listView, "monthCalendar").SetDate(day);
-                Call(listView, "monthCalendar_DateSelected", null, new DateRangeEventArgs(day, day));
-                var workTimes = Field<ListBox>(listView, "workTimes");
-                Pump(() => workTimes.Items.Count == 1);
-                Assert.Equal("Cramer, Carl", Field<ComboBox>(listView, "employee").Text);
-                Assert.Equal("3:00", Field<TextBox>(statisticsView, "workDuration").Text);
-            }
+                var account = _server.LogIn("carl");
+                var readModels = new RestTimeCaptureReadModelService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
+                var capture = new RestTimeCaptureService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
+                var options = new OptionsServiceClient(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
+                var day = DateTime.Today.AddDays(-3);
+                Task.Run(async () =>
+                {
+                    await capture.CreateWorkDay(3, day);
+                    var workTime = WorkTimeDto.New((await readModels.GetWorkDay(3, day)).Id, 3, day);
+                    workTime.Duration = TimeSpan.FromHours(3);
+                    workTime.ProjectId = 1;
+                    await capture.CaptureWorkTime(workTime);
+                }).Wait();
+
+                var config = new prilaZa.Time.UI.Configuration(options, Path.GetTempFileName());
+                var hub = new prilaZa.Time.Common.EventAggregator.EventHub();
+                var statisticsView = new TimeCaptureStatisticsView(readModels, CancellationToken.None, hub);
+                var listView = new TimeCaptureListView(readModels, capture, statisticsView, CancellationToken.None, hub, new NoLogger(), config);
+                var editView = new TimeCaptureEditView(readModels, capture, CancellationToken.None, hub, new NoLogger(), config);
+                using (var view = new TimeCaptureView(listView, editView, statisticsView))
+                {
+                    view.Show();
+                    var initialized = view.InitializeAsync();
+                    Pump(() => initialized.IsCompleted);
+                    Field<MonthCalendar>(listView, "monthCalendar").SetDate(day);
+                    Call(listView, "monthCalendar_DateSelected", null, new DateRangeEventArgs(day, day));
+                    var workTimes = Field<ListBox>(listView, "workTimes");
+                    Pump(() => workTimes.Items.Count == 1);
+                    Assert.Equal("Cramer, Carl", Field<ComboBox>(listView, "employee").Text);
+                    Assert.Equal("3:00", Field<TextBox>(statisticsView, "workDuration").Text);
+                }
+            });
         }
 
         [Fact]
         public void LoginRefusesAnEmptyNameAndAWrongPasswordThenOpensTodayWithTheCountdown()
         {
-            var main = new MainView();
-            main.Show();
-            main.InitializeAsync();
-            Pump(() => Field<LoginView>(main, "_loginView") != null);
-            var login = Field<LoginView>(main, "_loginView");
-            var message = Field<Label>(login, "messageLabel");
-            Field<Button>(login, "okButton").PerformClick();
-            Assert.Contains("Benutzernamen", message.Text);
-            Field<TextBox>(login, "userNameTextBox").Text = "anna";
-            Field<TextBox>(login, "passwordTextBox").Text = "wrong";
-            Field<Button>(login, "okButton").PerformClick();
-            Pump(() => message.Text.Contains("fehlgeschlagen"), () => message.Text);
-            Assert.Null(Field<TimeCaptureView>(main, "_timeCaptureView"));
+            OnUiThread(() =>
+            {
+                var main = new MainView();
+                main.Show();
+                main.InitializeAsync();
+                Pump(() => Field<LoginView>(main, "_loginView") != null);
+                var login = Field<LoginView>(main, "_loginView");
+                var message = Field<Label>(login, "messageLabel");
+                Field<Button>(login, "okButton").PerformClick();
+                Assert.Contains("Benutzernamen", message.Text);
+                Field<TextBox>(login, "userNameTextBox").Text = "anna";
+                Field<TextBox>(login, "passwordTextBox").Text = "wrong";
+                Field<Button>(login, "okButton").PerformClick();
+                Pump(() => message.Text.Contains("fehlgeschlagen"), () => message.Text);
+                Assert.Null(Field<TimeCaptureView>(main, "_timeCaptureView"));
 
-            Field<TextBox>(login, "passwordTextBox").Text = "anna";
-            Field<Button>(login, "okButton").PerformClick();
-            Pump(() => Field<TimeCaptureView>(main, "_timeCaptureView") != null, () => "view " + message.Text);
-            Assert.Equal("Anna Albrecht", Field<ToolStripMenuItem>(main, "userMenuItem").Text);
-            Assert.Equal(1, Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count);
-            Assert.True(Field<System.Windows.Forms.Timer>(main, "timer1").Enabled);
-            Pump(() => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text.StartsWith("Sie werden in"), () => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text);
-            main.Close();
+                Field<TextBox>(login, "passwordTextBox").Text = "anna";
+                Field<Button>(login, "okButton").PerformClick();
+                Pump(() => Field<TimeCaptureView>(main, "_timeCaptureView") != null, () => "view " + message.Text);
+                Assert.Equal("Anna Albrecht", Field<ToolStripMenuItem>(main, "userMenuItem").Text);
+                Assert.Equal(1, Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count);
+                Assert.True(Field<System.Windows.Forms.Timer>(main, "timer1").Enabled);
+                Pump(() => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text.StartsWith("Sie werden in"), () => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text);
+                Close(main);
+            });
+        }
+
+        [Fact]
+        public void WorkTimesAreEnteredEditedAndDeletedAndAnOverlapIsRefused()
+        {
+            OnUiThread(() =>
+            {
+                var main = SignedIn("dora");
+                var list = ListView(main);
+                var edit = EditView(main);
+                var workTimes = Field<ListBox>(list, "workTimes");
+                var workDuration = Field<TextBox>(Field<TimeCaptureStatisticsView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_statistictsView"), "workDuration");
+                var date = DateTime.Today.AddDays(-2);
+                ChooseDate(list, date);
+
+                var actualHours = Field<TextBox>(Field<TimeCaptureStatisticsView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_statistictsView"), "actualHours");
+                var monthBefore = actualHours.Text;
+                NewWorkTime(list, edit, date, 8, 12);
+                Field<ToolStripButton>(edit, "saveAndNewToolButton").PerformClick();
+                Pump(() => workTimes.Items.Count == 1 && workDuration.Text == "4:00", () => workDuration.Text);
+                Pump(() => actualHours.Text != monthBefore, () => actualHours.Text);
+                Assert.True(Field<TimeControl>(edit, "begin").Enabled);
+                Field<ToolStripButton>(edit, "cancelToolButton").PerformClick();
+                Pump(() => Field<ToolStripButton>(list, "newButton").Enabled);
+
+                var answer = Answer(DialogResult.OK);
+                NewWorkTime(list, edit, date, 11, 13);
+                Field<ToolStripButton>(edit, "saveToolButton").PerformClick();
+                Pump(() => _messageBox != null);
+                Assert.Equal("Fehler beim Speichern", _messageBox);
+                Field<ToolStripButton>(edit, "cancelToolButton").PerformClick();
+                Assert.Equal(1, workTimes.Items.Count);
+
+                workTimes.SelectedIndex = 0;
+                Field<ToolStripButton>(list, "editButton").PerformClick();
+                Pump(() => Field<TimeControl>(edit, "end").Enabled && Field<TimeControl>(edit, "end").Value.HasValue);
+                EnterTimes(edit, date, 8, 14);
+                Field<ToolStripButton>(edit, "saveToolButton").PerformClick();
+                Pump(() => workDuration.Text == "6:00", () => workDuration.Text);
+
+                answer.Dispose();
+                Answer(DialogResult.Yes);
+                workTimes.SelectedIndex = 0;
+                Field<ToolStripButton>(list, "deleteButton").PerformClick();
+                Pump(() => workTimes.Items.Count == 0 && workDuration.Text == "0:00", () => workDuration.Text);
+                Close(main);
+            });
+        }
+
+        [Fact]
+        public void RemarkAndHolidayNameAreSavedForAnotherEmployee()
+        {
+            OnUiThread(() =>
+            {
+                var main = SignedIn("anna");
+                var list = ListView(main);
+                var employee = Field<ComboBox>(list, "employee");
+                employee.SelectedItem = ((System.Collections.Generic.List<EmployeeRM>)employee.DataSource).Single(e => e.Id == 2);
+                Pump(() => Field<WorkDayRM>(list, "_workDay")?.EmployeeId == 2);
+                var date = DateTime.Today.AddDays(-4);
+                ChooseDate(list, date);
+
+                var comment = Field<TextBox>(list, "comment");
+                comment.Text = "Baustelle";
+                Call(list, "comment_Leave", null, EventArgs.Empty);
+                Pump(() => comment.Enabled && Field<WorkDayRM>(list, "_workDay").Id != 0);
+                ChooseDate(list, date.AddDays(-1));
+                ChooseDate(list, date);
+                Assert.Equal("Baustelle", comment.Text);
+
+                var calendar = new CalendarService(new HardcodedHolidaySource());
+                var holiday = Enumerable.Range(0, 365).Select(d => DateTime.Today.AddDays(d)).First(d => calendar.IsHoliday("Deutschland", "Bayern", d));
+                ChooseDate(list, holiday);
+                Call(list, "comment_MouseDoubleClick", null, null);
+                Pump(() => comment.Text == calendar.GetHolidayName("Deutschland", "Bayern", holiday), () => comment.Text);
+                Close(main);
+            });
+        }
+
+        [Fact]
+        public void LogoutAsksForASignInAgainTheCountdownIsKeptAndInfoListsTheComponents()
+        {
+            OnUiThread(() =>
+            {
+                var main = SignedIn("ben");
+                Call(main, "logoutMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count);
+                Assert.Equal("<nicht angemeldet>", Field<ToolStripMenuItem>(main, "userMenuItem").Text);
+                var login = Field<LoginView>(main, "_loginView");
+                Field<TextBox>(login, "userNameTextBox").Text = "ben";
+                Field<TextBox>(login, "passwordTextBox").Text = "ben";
+                Field<Button>(login, "okButton").PerformClick();
+                Pump(() => Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count == 1);
+
+                var countdown = Field<ToolStripMenuItem>(main, "logoutCountdownMenuItem");
+                var shown = countdown.Checked;
+                Call(main, "logoutCountdownMenuItem_Click", null, EventArgs.Empty);
+                Assert.NotEqual(shown, countdown.Checked);
+                Call(main, "OnApplicationExit", null, EventArgs.Empty);
+                var ini = new Ini((string)typeof(MainView).GetField("_configFilePath", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+                Assert.Equal(shown ? "No" : "Yes", ini.GetValue("ShowLoginCountdown", "Configuration"));
+                Close(main);
+
+                using (var info = new InfoView(new ComponentsInfoService(new AppSettingsRouting(), new NoLogger())))
+                {
+                    info.Show();
+                    var components = Field<ListView>(info, "componentsListView");
+                    Pump(() => components.Items.Count == 3);
+                    Assert.Equal("prilaZa time", components.Items[0].Text);
+                    Assert.Equal("prilaZa time Service", components.Items[1].Text);
+                }
+            });
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
@@ -48,10 +49,21 @@ namespace prilaZa.Tests
             Routing = new TestRouting(baseUrl);
         }
 
+        /// <summary>
+        /// OptionsServiceClient keeps the options it read for the whole process, so each sign-in
+        /// of a test starts with none.
+        /// </summary>
+        public static void ForgetOptions()
+        {
+            ((System.Collections.IDictionary)typeof(prilaZa.Time.UI.Services.OptionsServiceClient)
+                .GetField("_options", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Clear();
+        }
+
         public RestAccountService LogIn(string name)
         {
+            ForgetOptions();
             var account = new RestAccountService(Routing, new NoLogger());
-            account.LogIn(name, name).Wait();
+            Task.Run(() => account.LogIn(name, name)).Wait();
             return account;
         }
 
