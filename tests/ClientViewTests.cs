@@ -341,6 +341,8 @@ namespace prilaZa.Tests
                 var shown = countdown.Checked;
                 Call(main, "logoutCountdownMenuItem_Click", null, EventArgs.Empty);
                 Assert.NotEqual(shown, countdown.Checked);
+                // Quitting closes the main form, then the program's exit saves the settings.
+                main.Close();
                 Call(main, "OnApplicationExit", null, EventArgs.Empty);
                 var ini = new Ini((string)typeof(MainView).GetField("_configFilePath", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
                 Assert.Equal(shown ? "No" : "Yes", ini.GetValue("ShowLoginCountdown", "Configuration"));

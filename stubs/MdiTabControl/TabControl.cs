@@ -47,12 +47,18 @@ namespace MdiTabControl
         public TabPage Add(Form form)
         {
             var page = new TabPage(form);
-            form.FormClosed += (sender, e) =>
+            // A form that is disposed without being closed, as when the main form closes first,
+            // leaves its page too.
+            EventHandler remove = (sender, e) =>
             {
-                _pages.Remove(page);
-                _tabs.TabPages.Remove(page);
-                page.OnClose();
+                if (_pages.Remove(page))
+                {
+                    _tabs.TabPages.Remove(page);
+                    page.OnClose();
+                }
             };
+            form.FormClosed += (sender, e) => remove(sender, e);
+            form.Disposed += remove;
             _pages.Add(page);
             _tabs.TabPages.Add(page);
             _tabs.SelectedTab = page;
