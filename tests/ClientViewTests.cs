@@ -28,6 +28,7 @@ namespace prilaZa.Tests
         private string _messageBox;
 
         private static readonly System.Collections.Concurrent.BlockingCollection<Action> UiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+        private static Thread UiThread;
 
         /// <summary>
         /// Runs a test's UI work on one thread for all tests, as the program runs its forms, with
@@ -35,7 +36,7 @@ namespace prilaZa.Tests
         /// </summary>
         private static void OnUiThread(Action work)
         {
-            if (!UiWork.IsAddingCompleted && UiThread == null)
+            if (UiThread == null)
             {
                 UiThread = new Thread(() =>
                 {
@@ -63,7 +64,6 @@ namespace prilaZa.Tests
             failure?.Throw();
         }
 
-        private static Thread UiThread;
 
         public ClientViewTests(ServerFixture server)
         {
