@@ -182,9 +182,9 @@ namespace prilaZa.Tests
             OnUiThread(() =>
             {
                 var account = _server.LogIn("carl");
-                var readModels = new RestTimeCaptureReadModelService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
-                var capture = new RestTimeCaptureService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
-                var options = new OptionsServiceClient(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
+                var readModels = _server.ReadModels(account);
+                var capture = _server.Capture(account);
+                var options = _server.Options(account);
                 var day = DateTime.Today.AddDays(-3);
                 Task.Run(async () =>
                 {

@@ -8,6 +8,7 @@ using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
 using prilaZa.Time.Common.Logging;
 using prilaZa.Time.UI;
+using prilaZa.Time.UI.Services;
 using prilaZa.Time.UI.Services.REST;
 using Xunit;
 
@@ -66,6 +67,15 @@ namespace prilaZa.Tests
             Task.Run(() => account.LogIn(name, name)).Wait();
             return account;
         }
+
+        public RestTimeCaptureReadModelService ReadModels(RestAccountService account) =>
+            new RestTimeCaptureReadModelService(Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
+
+        public RestTimeCaptureService Capture(RestAccountService account) =>
+            new RestTimeCaptureService(Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
+
+        public OptionsServiceClient Options(RestAccountService account) =>
+            new OptionsServiceClient(Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
 
         public void Dispose()
         {

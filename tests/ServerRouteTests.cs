@@ -26,12 +26,6 @@ namespace prilaZa.Tests
             _server = server;
         }
 
-        private RestTimeCaptureReadModelService ReadModels(RestAccountService account) =>
-            new RestTimeCaptureReadModelService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
-
-        private RestTimeCaptureService Capture(RestAccountService account) =>
-            new RestTimeCaptureService(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
-
         private static WorkTimeDto WorkTime(int workDayId, int employeeId, DateTime date, int beginHour, int endHour, int projectId = 1)
         {
             var workTime = WorkTimeDto.New(workDayId, employeeId, date);
@@ -79,7 +73,7 @@ namespace prilaZa.Tests
         public void OptionsAreThoseOfTheSignedInEmployeesCompany()
         {
             var account = _server.LogIn("dora");
-            var options = new OptionsServiceClient(_server.Routing, null, () => account.RefreshLogIn(), account.GetAccessToken, new NoLogger());
+            var options = _server.Options(account);
             Assert.Equal(30, options.GetOption("DayLimit", 0).Result);
             Assert.False(options.GetOption("InputDuration", true).Result);
             Assert.Equal("none", options.GetOption("NoSuchOption", "none").Result);
@@ -88,7 +82,7 @@ namespace prilaZa.Tests
         [Fact]
         public void EmployeesProjectsAndTypingsAreThoseTheUserMayCaptureFor()
         {
-            var readModels = ReadModels(_server.LogIn("anna"));
+            var readModels = _server.ReadModels(_server.LogIn("anna"));
             Assert.Equal(new[] { 1, 2 }, readModels.GetAuthorizedEmployees().Result.Select(e => e.Id));
 
             var projects = readModels.GetAuthorizedProjects(1).Result;
@@ -104,8 +98,8 @@ namespace prilaZa.Tests
         public void AWorkDayIsCapturedChangedAndCountedInTheMonthStatistics()
         {
             var account = _server.LogIn("anna");
-            var readModels = ReadModels(account);
-            var capture = Capture(account);
+            var readModels = _server.ReadModels(account);
+            var capture = _server.Capture(account);
             var day = DateTime.Today;
             var before = readModels.GetEmployeeMonthStatistics(2, day).Result.ActualHours;
 
@@ -135,10 +129,10 @@ namespace prilaZa.Tests
         public void AnOverlappingEntryAndMoreThan24HoursAnswerConflict()
         {
             var account = _server.LogIn("carl");
-            var capture = Capture(account);
+            var capture = _server.Capture(account);
             var day = DateTime.Today.AddDays(-1);
             capture.CreateWorkDay(3, day).Wait();
-            var workDayId = ReadModels(account).GetWorkDay(3, day).Result.Id;
+            var workDayId = _server.ReadModels(account).GetWorkDay(3, day).Result.Id;
             capture.CaptureWorkTime(WorkTime(workDayId, 3, day, 8, 12)).Wait();
 
             var overlap = Assert.ThrowsAny<Exception>(() => capture.CaptureWorkTime(WorkTime(workDayId, 3, day, 11, 13)).Wait());
@@ -154,8 +148,8 @@ namespace prilaZa.Tests
         public void AnotherCompanysEmployeeAndADateBeyondTheDayLimitAreRefused()
         {
             var account = _server.LogIn("anna");
-            var capture = Capture(account);
-            var readModels = ReadModels(account);
+            var capture = _server.Capture(account);
+            var readModels = _server.ReadModels(account);
 
             capture.CreateWorkDay(4, DateTime.Today).Wait();
             var foreignDay = readModels.GetWorkDay(4, DateTime.Today).Result.Id;
@@ -171,7 +165,7 @@ namespace prilaZa.Tests
         [Fact]
         public void TheHolidayNameIsThatOfTheEmployeesRegion()
         {
-            var capture = Capture(_server.LogIn("anna"));
+            var capture = _server.Capture(_server.LogIn("anna"));
             Assert.Equal("Heilige drei Könige", capture.GetHolidayName(1, new DateTime(2025, 1, 6)).Result);
             Assert.Equal("", capture.GetHolidayName(1, new DateTime(2025, 1, 7)).Result);
         }

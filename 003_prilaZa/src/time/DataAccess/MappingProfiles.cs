@@ -17,7 +17,7 @@ namespace prilaZa.time.DataAccess
             // Rows hold durations and times of day as TimeSpan, events and read models as DateTime
             // counted from DateTime.MinValue.
             CreateMap<DateTime, TimeSpan>().ConvertUsing(src => new TimeSpan(src.Ticks));
-            CreateMap<TimeSpan, DateTime>().ConvertUsing(src => DateTime.MinValue.Add(src));
+            CreateMap<TimeSpan, DateTime>().ConvertUsing(src => ConvertToDateTime(src));
 
             CreateMap<DataLayer.Day, WorkDayCreatedEvent>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => AggregateId.FromValue(src.Id)))
