@@ -327,13 +327,18 @@ namespace prilaZa.Tests
         {
             OnUiThread(() =>
             {
-                var main = SignedIn("ben");
+                // Signing out after choosing another employee, with the focus still in the closing view.
+                var main = SignedIn("anna");
+                var employee = Field<ComboBox>(ListView(main), "employee");
+                employee.Focus();
+                employee.SelectedItem = ((System.Collections.Generic.List<EmployeeRM>)employee.DataSource).Single(e => e.Id == 2);
+                Pump(() => Field<WorkDayRM>(ListView(main), "_workDay")?.EmployeeId == 2);
                 Call(main, "logoutMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(0, Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count);
                 Assert.Equal("<nicht angemeldet>", Field<ToolStripMenuItem>(main, "userMenuItem").Text);
                 var login = Field<LoginView>(main, "_loginView");
-                Field<TextBox>(login, "userNameTextBox").Text = "ben";
-                Field<TextBox>(login, "passwordTextBox").Text = "ben";
+                Field<TextBox>(login, "userNameTextBox").Text = "anna";
+                Field<TextBox>(login, "passwordTextBox").Text = "anna";
                 Field<Button>(login, "okButton").PerformClick();
                 Pump(() => Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count == 1);
 

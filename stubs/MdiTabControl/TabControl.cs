@@ -11,7 +11,9 @@ namespace MdiTabControl
 {
     public class TabControl : Panel
     {
-        private readonly System.Windows.Forms.TabControl _tabs = new System.Windows.Forms.TabControl { Dock = DockStyle.Fill };
+        // Not a tab stop: Mono moves the focus out of a removed page before it resets the selected
+        // index, and focusing these tabs then reads the removed page and throws.
+        private readonly System.Windows.Forms.TabControl _tabs = new System.Windows.Forms.TabControl { Dock = DockStyle.Fill, TabStop = false };
 
         public TabControl()
         {
