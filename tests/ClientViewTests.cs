@@ -261,7 +261,10 @@ namespace prilaZa.Tests
                 var actualHours = Field<TextBox>(Field<TimeCaptureStatisticsView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_statistictsView"), "actualHours");
                 var monthBefore = actualHours.Text;
                 NewWorkTime(list, edit, date, 8, 12);
-                Field<ToolStripButton>(edit, "saveAndNewToolButton").PerformClick();
+                // The split button's main part saves in the mode that it shows.
+                var saveSplit = Field<ToolStripSplitButton>(edit, "saveSplitToolButton");
+                Assert.Equal("speichern / neu", saveSplit.Text);
+                saveSplit.PerformButtonClick();
                 Pump(() => workTimes.Items.Count == 1 && workDuration.Text == "4:00", () => workDuration.Text);
                 Pump(() => actualHours.Text != monthBefore, () => actualHours.Text);
                 Assert.True(Field<TimeControl>(edit, "begin").Enabled);
@@ -280,7 +283,8 @@ namespace prilaZa.Tests
                 Field<ToolStripButton>(list, "editButton").PerformClick();
                 Pump(() => Field<TimeControl>(edit, "end").Enabled && Field<TimeControl>(edit, "end").Value.HasValue);
                 EnterTimes(edit, date, 8, 14);
-                Field<ToolStripButton>(edit, "saveToolButton").PerformClick();
+                Assert.Equal("Speichern", saveSplit.Text);
+                saveSplit.PerformButtonClick();
                 Pump(() => workDuration.Text == "6:00", () => workDuration.Text);
 
                 answer.Dispose();

@@ -523,6 +523,12 @@ namespace prilaZa.Time.UI.WinForms.Views
             saveSplitToolButton.Text = saveAndNewToolButton.Text;
             saveSplitToolButton.Enabled = false;
             saveSplitToolButton.Image = saveAndNewToolButton.Image;
+            // .NET Framework clicks the DefaultItem on a click of the main part; Mono raises only
+            // ButtonClick.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                saveSplitToolButton.ButtonClick += saveButton_Click;
+            }
 
             cancelToolButton.Image = ImageResource._close;
             cancelToolButton.ImageTransparentColor = Color.Magenta;
