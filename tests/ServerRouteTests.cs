@@ -43,7 +43,8 @@ namespace prilaZa.Tests
             Assert.Equal(1, account.UserId);
             Assert.Equal("Anna Albrecht", account.UserName);
             Assert.True(account.AuthTokenExpiration > DateTime.UtcNow.AddMinutes(14));
-            Assert.True(account.RefreshTokenExpiration > DateTime.UtcNow.AddHours(7));
+            // The client's countdown shows minutes without hours.
+            Assert.InRange(account.RefreshTokenExpiration, DateTime.UtcNow.AddMinutes(59), DateTime.UtcNow.AddMinutes(60));
 
             var refused = new RestAccountService(_server.Routing, new NoLogger());
             Assert.ThrowsAny<Exception>(() => refused.LogIn("anna", "wrong").Wait());
