@@ -155,6 +155,17 @@ namespace prilaZa.Tests
         }
 
         /// <summary>
+        /// Chooses an employee as a user does, which leaves the focus in the employee box.
+        /// </summary>
+        private static void ChooseEmployee(TimeCaptureListView list, int employeeId)
+        {
+            var employee = Field<ComboBox>(list, "employee");
+            employee.Focus();
+            employee.SelectedItem = ((System.Collections.Generic.List<EmployeeRM>)employee.DataSource).Single(e => e.Id == employeeId);
+            Pump(() => Field<WorkDayRM>(list, "_workDay")?.EmployeeId == employeeId);
+        }
+
+        /// <summary>
         /// Starts a new entry from the list's strip and fills begin, end and the first project.
         /// </summary>
         private static void NewWorkTime(TimeCaptureListView list, TimeCaptureEditView edit, DateTime date, int beginHour, int endHour)
@@ -303,9 +314,7 @@ namespace prilaZa.Tests
             {
                 var main = SignedIn("anna");
                 var list = ListView(main);
-                var employee = Field<ComboBox>(list, "employee");
-                employee.SelectedItem = ((System.Collections.Generic.List<EmployeeRM>)employee.DataSource).Single(e => e.Id == 2);
-                Pump(() => Field<WorkDayRM>(list, "_workDay")?.EmployeeId == 2);
+                ChooseEmployee(list, 2);
                 var date = DateTime.Today.AddDays(-4);
                 ChooseDate(list, date);
 
@@ -333,10 +342,7 @@ namespace prilaZa.Tests
             {
                 // Signing out after choosing another employee, with the focus still in the closing view.
                 var main = SignedIn("anna");
-                var employee = Field<ComboBox>(ListView(main), "employee");
-                employee.Focus();
-                employee.SelectedItem = ((System.Collections.Generic.List<EmployeeRM>)employee.DataSource).Single(e => e.Id == 2);
-                Pump(() => Field<WorkDayRM>(ListView(main), "_workDay")?.EmployeeId == 2);
+                ChooseEmployee(ListView(main), 2);
                 Call(main, "logoutMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(0, Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count);
                 Assert.Equal("<nicht angemeldet>", Field<ToolStripMenuItem>(main, "userMenuItem").Text);
