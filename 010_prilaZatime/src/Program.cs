@@ -70,7 +70,8 @@ namespace prilaZa.time {
             var dic = new Dictionary<string, string>();
             foreach (var s in args)
             {
-                var parts = regex.Split(s, 3);
+                // A plain word, as the usage text lists them, reads as if it had a leading dash.
+                var parts = regex.Split(s.StartsWith("-") || s.StartsWith("/") ? s : "-" + s, 3);
                 if(parts.Length==2){dic.Add(parts[1].ToLower(), string.Empty);}
                 else{dic.Add(parts[1].ToLower(), parts[2]); }
             }
@@ -87,7 +88,7 @@ namespace prilaZa.time {
                     inst.Install(state);
                     inst.Commit(state);
                 }
-                catch (Exception) { inst.Rollback(state);}
+                catch (Exception e) { Console.WriteLine(e.Message); inst.Rollback(state);}
             }
         }
 

@@ -145,7 +145,7 @@ namespace prilaZa.time
                 app.UseDeveloperExceptionPage();
             }
             app.UseAuthentication();
-            app.UseCors(builder => builder.AllowAnyOrigin().AllowAnyHeader().AllowAnyMethod().AllowCredentials());
+            app.UseCors(builder => builder.AllowAnyOrigin().AllowAnyHeader().AllowAnyMethod());
             app.UseMvc();
         }
     }

@@ -107,9 +107,11 @@ namespace prilaZa.Time.Common.EventAggregator
 					handlers.Remove(obsolet);
 			}
 
-			// invoke all handler
+			// invoke all handler; a handler for object or an interface cannot be cast to Action<T>
+			// when T is a value type, so it is invoked dynamically.
 			foreach (var handler in filteredHandlers)
-				((Action<T>)handler.Action).Invoke(data);
+				if (handler.Action is Action<T> action) action.Invoke(data);
+				else handler.Action.DynamicInvoke(data);
 		}
 
 		public void Subscribe<T>(object subscriber, Action<T> handler)
@@ -129,8 +131,8 @@ namespace prilaZa.Time.Common.EventAggregator
 		}
 
 		/// <summary>
-		/// Also sweeps out handlers whose subscriber is gone. Target is read only after the IsAlive
-		/// check, although collection can still happen between the two.
+		/// Also sweeps out handlers whose subscriber is gone. A subscriber collected after the IsAlive
+		/// check reads as null Target and is swept on a later call.
 		/// </summary>
 		public void Unsubscribe(object subscriber)
 		{
@@ -138,7 +140,7 @@ namespace prilaZa.Time.Common.EventAggregator
 			{
 				// find obsolet handlers
 				var subHandler = handlers
-					.Where((h) => !h.Sender.IsAlive || h.Sender.Target.Equals(subscriber))
+					.Where((h) => !h.Sender.IsAlive || subscriber.Equals(h.Sender.Target))
 					.ToList();
 
 				// remove handlers
@@ -159,7 +161,7 @@ namespace prilaZa.Time.Common.EventAggregator
 				var subHandler = handlers
 					.Where((h) =>
 						!h.Sender.IsAlive ||
-						h.Sender.Target.Equals(subscriber) && h.Type == typeof(T));
+						subscriber.Equals(h.Sender.Target) && h.Type == typeof(T));
 
 				if (handler != null)
 				{

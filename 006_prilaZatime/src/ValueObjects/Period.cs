@@ -80,8 +80,8 @@ namespace prilaZa.time.ValueObjects {
             if (period.Begin == null) return false;
             if (period.End == null) return false;
             // Only times of day are compared, so the dates are ignored, and periods that merely
-            // touch at a boundary do not overlap.
-            return ((period.Begin.Value.TimeOfDay < End.Value.TimeOfDay) && (period.End.Value.TimeOfDay > Begin.Value.TimeOfDay));
+            // touch at a boundary do not overlap. An end at midnight of the next day counts as 24:00.
+            return ((period.Begin.Value.TimeOfDay < End.Value - Begin.Value.Date) && (period.End.Value - period.Begin.Value.Date > Begin.Value.TimeOfDay));
         }
     }
 }
