@@ -57,6 +57,17 @@ namespace prilaZa.Tests
             var reloaded = new Configuration(null, file);
             Assert.True(reloaded.ShowLoginCountdown);
             Assert.False(reloaded.RememberLogin);
+
+            // A configuration with an options service keeps its login preferences in the file too.
+            var withOptions = new Configuration(new DefaultOptions(), file) { LastLoginEmployee = "ben" };
+            withOptions.Dispose();
+            Assert.Equal("ben", new Configuration(null, file).LastLoginEmployee);
+        }
+
+        private class DefaultOptions : prilaZa.Time.Common.Contracts.IOptionsService
+        {
+            public System.Threading.Tasks.Task<T> GetOption<T>(string optionName, T defaultValue, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken)) =>
+                System.Threading.Tasks.Task.FromResult(defaultValue);
         }
 
         [Fact]
@@ -70,6 +81,8 @@ namespace prilaZa.Tests
                 BreakDuration = DateTime.MinValue.AddHours(0.5)
             };
             Assert.Equal(TimeSpan.FromHours(1.5), day.NotCapturedDuration.TimeOfDay);
+            // Reading it, as a list binding does more than once, leaves the end as it is.
+            Assert.Equal(DateTime.MinValue.AddHours(1.5), day.NotCapturedDuration);
         }
     }
 }

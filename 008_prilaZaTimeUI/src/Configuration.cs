@@ -52,14 +52,10 @@ namespace prilaZa.Time.UI
 
         public void Save()
         {
-            // The INI file is written only when no options service was supplied.
-            if (_optionsService == null)
-            {
-                _ini.WriteValue(REMEMBER_LOGIN_OPTION, START_CONFIGURATION_SECTION, RememberLogin ? "Yes" : "No");
-                _ini.WriteValue(LAST_LOGIN_USER_OPTION, START_CONFIGURATION_SECTION, LastLoginEmployee);
-                _ini.WriteValue(SHOW_LOGIN_COUNTDOWN_OPTION, CONFIGURATION_SECTION, ShowLoginCountdown ? "Yes" : "No");
-                _ini.Save();
-            }
+            _ini.WriteValue(REMEMBER_LOGIN_OPTION, START_CONFIGURATION_SECTION, RememberLogin ? "Yes" : "No");
+            _ini.WriteValue(LAST_LOGIN_USER_OPTION, START_CONFIGURATION_SECTION, LastLoginEmployee);
+            _ini.WriteValue(SHOW_LOGIN_COUNTDOWN_OPTION, CONFIGURATION_SECTION, ShowLoginCountdown ? "Yes" : "No");
+            _ini.Save();
         }
         /// <summary>
         /// Disposing persists the settings, so a using block saves on exit.

@@ -153,9 +153,7 @@ public class Ini
         Dictionary<string, string> sec;
         if (!this.ini.ContainsKey(section))
         {
-            // Sections created here use the default case-sensitive comparer, unlike those read by
-            // Load.
-            sec = new Dictionary<string, string>();
+            sec = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
             this.ini.Add(section, sec);
         }
         else

@@ -45,11 +45,10 @@ namespace prilaZa.Time.Common.RM
 
 				TimeSpan totalWorkDauer;
 				// An end at midnight is read as the end of the day, so 08:00 to 00:00 becomes 16
-				// hours. This writes the shifted value back to WorkEnd, so later reads see the
-				// next day.
-				if(WorkEnd.TimeOfDay == TimeSpan.Zero) WorkEnd = WorkEnd.AddDays(1);
+				// hours.
+				var workEnd = WorkEnd.TimeOfDay == TimeSpan.Zero ? WorkEnd.AddDays(1) : WorkEnd;
 
-				totalWorkDauer = WorkEnd.Subtract(WorkBegin);
+				totalWorkDauer = workEnd.Subtract(WorkBegin);
 
 				// When more was captured than the span allows, the surplus is returned instead,
 				// since a negative TimeSpan cannot be added here.

@@ -30,7 +30,7 @@ namespace prilaZa.Time.UI.Services
         public async Task<T> GetOption<T>(string optionName, T defaultValue, CancellationToken cancellationToken = default(CancellationToken)) {
             if (!_options.TryGetValue(optionName, out var result)) {
                 result = Convert.ChangeType(await GetObject<string>(Format(_routing.GetOption, new { optionName, defaultValue }), cancellationToken), typeof(T));
-                _options.Add(optionName, result);
+                _options[optionName] = result;
             }
             return (T)result;
         }
