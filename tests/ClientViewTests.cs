@@ -252,6 +252,11 @@ namespace prilaZa.Tests
                 Assert.Equal(1, Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count);
                 Assert.True(Field<System.Windows.Forms.Timer>(main, "timer1").Enabled);
                 Pump(() => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text.StartsWith("Sie werden in"), () => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text);
+
+                // A service's refresh of the sign-in, called from a worker thread, ends once the sign-in is refreshed.
+                var refreshed = Task.Run(() => (Task)typeof(MainView).GetMethod("RefreshLogIn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null));
+                Pump(() => refreshed.IsCompleted);
+                Assert.True(Field<System.Windows.Forms.Timer>(main, "timer1").Enabled);
                 Close(main);
             });
         }
@@ -290,19 +295,53 @@ namespace prilaZa.Tests
                 Field<ToolStripButton>(edit, "cancelToolButton").PerformClick();
                 Assert.Equal(1, workTimes.Items.Count);
 
+                // A number too large for an int marks the time red, as other wrong input does.
+                NewWorkTime(list, edit, date, 12, 13);
+                var endText = Field<TextBox>(Field<TimeControl>(edit, "end"), "textBox1");
+                endText.Text = "13:99999999999";
+                Call(Field<TimeControl>(edit, "end"), "textBox1_Leave", null, EventArgs.Empty);
+                Assert.Equal(System.Drawing.Color.Red, endText.BackColor);
+                // Kilometres that are no number are refused with the same message.
+                _messageBox = null;
+                EnterTimes(edit, date, 12, 13);
+                Field<TextBox>(edit, "kilometer").Text = "zehn";
+                Field<ToolStripButton>(edit, "saveToolButton").PerformClick();
+                Pump(() => _messageBox != null);
+                Field<TextBox>(edit, "kilometer").Text = "";
+                Field<ToolStripButton>(edit, "saveToolButton").PerformClick();
+                Pump(() => workTimes.Items.Count == 2);
+
+                // After another project is chosen and the edit cancelled, the next entry shown, which
+                // has the first entry's project, gets that project's details again.
                 workTimes.SelectedIndex = 0;
+                Pump(() => Field<WorkTimeDto>(edit, "_currentWorkTime").Id == ((WorkTimeRM)workTimes.Items[0]).Id);
+                Field<ToolStripButton>(list, "editButton").PerformClick();
+                var subProjects = Field<ComboBox>(edit, "subProjectId");
+                Field<ComboBox>(edit, "projectId").SelectedIndex = 2;
+                Pump(() => subProjects.Items.Count > 1 && ((IReadModel)subProjects.Items[1]).Id == 3);
+                Field<ToolStripButton>(edit, "cancelToolButton").PerformClick();
+                Pump(() => Field<ToolStripButton>(list, "newButton").Enabled);
+                workTimes.SelectedIndex = 1;
+                Pump(() => subProjects.Items.Count > 1 && ((IReadModel)subProjects.Items[1]).Id == 1);
+
+                workTimes.SelectedIndex = 0;
+                Pump(() => Field<WorkTimeDto>(edit, "_currentWorkTime").Id == ((WorkTimeRM)workTimes.Items[0]).Id);
                 Field<ToolStripButton>(list, "editButton").PerformClick();
                 Pump(() => Field<TimeControl>(edit, "end").Enabled && Field<TimeControl>(edit, "end").Value.HasValue);
-                EnterTimes(edit, date, 8, 14);
+                EnterTimes(edit, date, 7, 12);
                 Assert.Equal("Speichern", saveSplit.Text);
                 saveSplit.PerformButtonClick();
                 Pump(() => workDuration.Text == "6:00", () => workDuration.Text);
 
                 answer.Dispose();
                 Answer(DialogResult.Yes);
-                workTimes.SelectedIndex = 0;
-                Field<ToolStripButton>(list, "deleteButton").PerformClick();
-                Pump(() => workTimes.Items.Count == 0 && workDuration.Text == "0:00", () => workDuration.Text);
+                foreach (var left in new[] { 1, 0 })
+                {
+                    workTimes.SelectedIndex = 0;
+                    Field<ToolStripButton>(list, "deleteButton").PerformClick();
+                    Pump(() => workTimes.Items.Count == left);
+                }
+                Pump(() => workDuration.Text == "0:00", () => workDuration.Text);
                 Close(main);
             });
         }

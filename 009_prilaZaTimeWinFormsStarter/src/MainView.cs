@@ -74,7 +74,7 @@ namespace prilaZa.Time.WinForms.Starter
                         () => LogIn(),
                         () => RefreshLogIn(),
                         () => _authService.GetAccessToken(),
-                        GetLogger("RestTimeCaptureService"));
+                        GetLogger("OptionsServiceClient"));
 
                 _eventHub.Subscribe<LoginFinished>(this, LogInFinishedHandler);
                 Application.ApplicationExit += new EventHandler(OnApplicationExit);
@@ -211,7 +211,7 @@ namespace prilaZa.Time.WinForms.Starter
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new RefreshLogInInvoker(RefreshLogIn));
+                await (Task)this.Invoke(new RefreshLogInInvoker(RefreshLogIn));
                 return;
             }
 
@@ -453,11 +453,11 @@ namespace prilaZa.Time.WinForms.Starter
         {
             var diff = _authService.RefreshTokenExpiration.Subtract(DateTime.UtcNow);
 
-            // Only the minute and second components are shown. For example, 2 min 7 s left shows
+            // Whole minutes, hours included, and seconds are shown. For example, 2 min 7 s left shows
             // "2:07". When no time is left, the label keeps its previous text.
-            if (diff.Minutes > 0)
+            if (diff.TotalMinutes >= 1)
             {
-                loginCountDownLabel.Text = string.Format("Sie werden in {0}:{1:00} Minuten abgemeldet.", diff.Minutes, diff.Seconds);
+                loginCountDownLabel.Text = string.Format("Sie werden in {0}:{1:00} Minuten abgemeldet.", (int)diff.TotalMinutes, diff.Seconds);
             }
             else if (diff.Seconds > 0)
             {

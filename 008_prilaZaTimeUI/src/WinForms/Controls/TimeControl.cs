@@ -82,7 +82,7 @@ namespace prilaZa.Time.UI.WinForms.Controls
         // A time-only string parses to today's date, so Value carries the current date.
         Value = RoundTime(Convert.ToDateTime(text));
       }
-      catch(FormatException)
+      catch(Exception ex) when (ex is FormatException || ex is OverflowException)
       {
         textBox1.BackColor = Color.Red;
         // Sets the field, not the property, so the red colour and the typed text stay visible.

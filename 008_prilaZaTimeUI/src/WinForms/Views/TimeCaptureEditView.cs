@@ -93,18 +93,24 @@ namespace prilaZa.Time.UI.WinForms.Views
         /// The flag stops projectId_SelectedValueChanged from loading project details a second time
         /// while FromDto sets the project box. The details load first, so the sub-project, phase,
         /// trade and operation lists already hold the items FromDto selects. They are reloaded only
-        /// when the project differs from the current entry's.
+        /// when the project differs from the one the project box shows, whose details they hold.
         /// </summary>
         private async Task SetCurrentWorkTime(WorkTimeDto workTime)
         {
             _isCurrentWorkTimeSetting = true;
-            if (_currentWorkTime is null || _currentWorkTime.ProjectId != workTime.ProjectId)
+            try
             {
-                await LoadProjectDetails(workTime.ProjectId);
+                if (_currentWorkTime is null || (int?)projectId.SelectedValue != workTime.ProjectId)
+                {
+                    await LoadProjectDetails(workTime.ProjectId);
+                }
+                _currentWorkTime = workTime;
+                FromDto();
             }
-            _currentWorkTime = workTime;
-            FromDto();
-            _isCurrentWorkTimeSetting = false;
+            finally
+            {
+                _isCurrentWorkTimeSetting = false;
+            }
         }
 
         private List<ProjectRM> Projects
@@ -405,9 +411,9 @@ namespace prilaZa.Time.UI.WinForms.Views
             // Moving focus raises Leave on the control being edited, so Recalc runs on a
             // just-typed time before ToDto reads the values.
             description.Focus();
-            ToDto();
             try
             {
+                ToDto();
                 await _timeCaptureService.CaptureWorkTime(CurrentWorkTime, _cancellationToken);
                 _logger.Info("Arbeitszeit gespeichert.");
                 // EditingFinished is published only when capture succeeds. On failure the message

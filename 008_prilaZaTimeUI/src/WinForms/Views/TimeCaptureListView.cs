@@ -419,23 +419,30 @@ namespace prilaZa.Time.UI.WinForms.Views
                 return;
             }
 
-            // Creating the work day reloads it, which overwrites both time fields with stored
-            // values; the captured values are written back before saving.
-            await EnsureWorkDayExists();
+            try
+            {
+                // Creating the work day reloads it, which overwrites both time fields with stored
+                // values; the captured values are written back before saving.
+                await EnsureWorkDayExists();
 
-            workBegin.Value = begin;
-            workEnd.Value = end;
+                workBegin.Value = begin;
+                workEnd.Value = end;
 
-            await _timeCaptureService.ChangeBeginEnd(WorkDay.Id, begin, end);
+                await _timeCaptureService.ChangeBeginEnd(WorkDay.Id, begin, end);
 
-            _logger.Debug("Beginn und Ende des Arbeitstags gespeichert.");
+                _logger.Debug("Beginn und Ende des Arbeitstags gespeichert.");
 
-            // Only the time of day is kept, on top of DateTime.MinValue; an empty field becomes
-            // midnight, e.g. 07:30 becomes MinValue plus 7 h 30 min.
-            WorkDay.WorkBegin =  DateTime.MinValue.Add(begin == null ? TimeSpan.Zero : begin.Value.TimeOfDay);
-            WorkDay.WorkEnd = DateTime.MinValue.Add(end == null ? TimeSpan.Zero : end.Value.TimeOfDay);
+                // Only the time of day is kept, on top of DateTime.MinValue; an empty field becomes
+                // midnight, e.g. 07:30 becomes MinValue plus 7 h 30 min.
+                WorkDay.WorkBegin =  DateTime.MinValue.Add(begin == null ? TimeSpan.Zero : begin.Value.TimeOfDay);
+                WorkDay.WorkEnd = DateTime.MinValue.Add(end == null ? TimeSpan.Zero : end.Value.TimeOfDay);
 
-            _eventHub.Publish(new WorkDayChanged(_workDay));
+                _eventHub.Publish(new WorkDayChanged(_workDay));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
 
             SwitchControls(Editing);
         }
@@ -444,24 +451,31 @@ namespace prilaZa.Time.UI.WinForms.Views
         {
             var com = comment.Text;
 
-            if (WorkDay != null && com == WorkDay.Comment)
+            if (WorkDay != null && com == (WorkDay.Comment ?? string.Empty))
             {
                 //Keine Änderung.
                 return;
             }
 
-            // Creating the work day reloads it and resets the text box, so the captured text is
-            // restored before saving.
-            await EnsureWorkDayExists();
+            try
+            {
+                // Creating the work day reloads it and resets the text box, so the captured text is
+                // restored before saving.
+                await EnsureWorkDayExists();
 
-            comment.Text = com;
-            // Stays disabled until the save finishes; SwitchControls enables it again.
-            comment.Enabled = false;
-            await _timeCaptureService.ChangeComment(WorkDay.Id, com);
+                comment.Text = com;
+                // Stays disabled until the save finishes; SwitchControls enables it again.
+                comment.Enabled = false;
+                await _timeCaptureService.ChangeComment(WorkDay.Id, com);
 
-            _logger.Debug("Tagesbemerkung gespeichert.");
+                _logger.Debug("Tagesbemerkung gespeichert.");
 
-            WorkDay.Comment = com;
+                WorkDay.Comment = com;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
 
             SwitchControls(Editing);
         }
@@ -681,8 +695,10 @@ namespace prilaZa.Time.UI.WinForms.Views
                 }
                 else
                 {
-                    SolidBrush brush = new SolidBrush(Color.FromArgb(88, 167, 210));
-                    e.Graphics.FillRectangle(brush, e.Bounds);
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(88, 167, 210)))
+                    {
+                        e.Graphics.FillRectangle(brush, e.Bounds);
+                    }
                 }
             }
 
