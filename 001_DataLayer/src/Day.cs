@@ -32,7 +32,7 @@ namespace DataLayer
         public TimeSpan BreakDuration { get; set; }
         public TimeSpan WorkDuration { get; set; }
 
-        [Obsolete("Field ist not using in any logic")]
+        [Obsolete("Field is not used in any logic")]
         public bool Vacation { get; set; }
 
         public string Comment { get; set; }

@@ -9,7 +9,7 @@ namespace DataLayer
     {
         public int EmployeeId { get; set; }
         public ICollection<CanWorkOnProject> CanWorkOnProjects { get; set; }
-        public ICollection<AllowedToCaptureWorktimeFor> CanCaptureWorktimesFor { get; set; }
+        public ICollection<AllowedToCaptureWorktimeFor> AdditionalEditors { get; set; }
         public int FaId { get; set; }
         public string Kuerzel { get; set; }
         public string FirstName { get; set; }

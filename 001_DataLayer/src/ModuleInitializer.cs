@@ -51,8 +51,8 @@ namespace DataLayer {
         }
       }
 
-      // With no lifetime given, Autofac creates a new context on every resolve, so callers own and
-      // dispose their instance.
+      // With no lifetime given, Autofac creates a new context on every resolve and disposes it
+      // with its lifetime scope.
       builder.Register(c => new TimeCaptureContext(optionsBuilder.Options)).AsSelf();
     }
   }

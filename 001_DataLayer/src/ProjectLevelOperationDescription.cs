@@ -5,7 +5,7 @@ namespace DataLayer
     /// </summary>
     public class ProjectLevelOperationDescription
     {
-        public int ProjectLevelOperationsDescriptionId { get; set; }
+        public int ProjectLevelOperationDescriptionId { get; set; }
         public int ProjectId { get; set; }
         public Project Project { get; set; }
         public string Description { get; set; }

@@ -97,9 +97,9 @@ namespace DataLayer
         /// Gets or sets the collection/set  of <see cref="DataLayer.AllowedToCaptureWorktimeFor"/> instances that are accessible by querying the database
         /// </summary>
         /// <value>
-        /// List of work time records that are updatable by an employee.
+        /// List of employees and the additional editors who may capture their work times.
         /// </value>
-        public virtual DbSet<AllowedToCaptureWorktimeFor> EmployeeCaptureAllowanceses { get; set; }
+        public virtual DbSet<AllowedToCaptureWorktimeFor> EmployeeCaptureAllowances { get; set; }
 
         /// <summary>
         /// Gets or sets the collection/set  of <see cref="DataLayer.MonthOfEmployee"/> instances that are accessible by querying the database
@@ -180,7 +180,7 @@ namespace DataLayer
         /// Gets or sets the collection/set  of <see cref="DataLayer.OperationDescription"/> instances that are accessible by querying the database
         /// </summary>
         /// <value>
-        /// List of company specific operations.
+        /// List of category specific operation descriptions.
         /// </value>
         public virtual DbSet<OperationDescription> OperationDescriptions { get; set; }
 
@@ -207,7 +207,7 @@ namespace DataLayer
         /// Gets or sets the collection/set  of <see cref="DataLayer.ProjectLevelOperationDescription"/> instances that are accessible by querying the database
         /// </summary>
         /// <value>
-        /// List of project specific operations that more details for a given operation.
+        /// List of project specific operation descriptions.
         /// </value>
         public virtual DbSet<ProjectLevelOperationDescription> ProjectOperationDescriptions { get; set; }
 
@@ -698,10 +698,7 @@ namespace DataLayer
             {
                 entity.ToTable("Mitarbeiter_Monate");
 
-                // The anonymous type's member names have no effect on the mapping. Only the chosen
-                // properties and their order count, so the key columns are the ones set by
-                // HasColumnName below, in the order EmployeeId, then Month.
-                entity.HasKey(e => new { mab_id = e.EmployeeId, monat = e.Month });
+                entity.HasKey(e => new { e.EmployeeId, e.Month });
 
                 entity.HasIndex(e => e.EmployeeId)
                     .HasName("mab_id");
@@ -906,11 +903,7 @@ namespace DataLayer
 
             modelBuilder.Entity<CanWorkOnProject>(entity =>
             {
-                entity.ToTable("ProjekteBearbeiter");
-
-                // The names PrjId and Bearbeiter in the anonymous type are ignored. The key is
-                // ProjectId then EmployeeId, and their column names come from HasColumnName below.
-                entity.HasKey(e => new { PrjId = e.ProjectId, Bearbeiter = e.EmployeeId });
+                entity.HasKey(e => new { e.ProjectId, e.EmployeeId });
 
                 entity.ToTable("Projekte_Bearbeiter");
 
@@ -1200,7 +1193,7 @@ namespace DataLayer
                 entity.ToTable("Taetigkeitsbeschreibungen");
 
                 // The key maps to tkb_id.
-                entity.HasKey(e => e.ProjectLevelOperationsDescriptionId);
+                entity.HasKey(e => e.ProjectLevelOperationDescriptionId);
 
                 entity.HasIndex(e => e.Description)
                    .HasName("Taetigkeitsbeschreibungenbesch");
@@ -1208,11 +1201,11 @@ namespace DataLayer
                 entity.HasIndex(e => e.ProjectId)
                    .HasName("prj_id");
 
-                entity.HasIndex(e => e.ProjectLevelOperationsDescriptionId)
+                entity.HasIndex(e => e.ProjectLevelOperationDescriptionId)
                    .HasName("tkb_id")
                    .IsUnique();
 
-                entity.Property(e => e.ProjectLevelOperationsDescriptionId).HasColumnName("tkb_id");
+                entity.Property(e => e.ProjectLevelOperationDescriptionId).HasColumnName("tkb_id");
 
                 // The description is required and indexed by the Taetigkeitsbeschreibungenbesch
                 // index.

@@ -9,7 +9,7 @@ namespace prilaZa.Contract
     {
         EmployeeReadModel GetEmployee( int id );
         EmployeeReadModel GetEmployee( string loginName, string password );
-        List<EmployeeNameReadModel> EmployeesICanCaptureFor( int id );
-        bool CanICaptureForEmployee( int id, int employeeId );
+        List<EmployeeNameReadModel> EmployeesICanCaptureFor( int userId );
+        bool CanICaptureForEmployee( int userId, int employeeId );
     }
 }

@@ -16,21 +16,17 @@ namespace prilaZa.DataAccess
 
         public DBInfo GetInfo()
         {
-            string DBType = _context.Database.ProviderName;
-            int fI= DBType.LastIndexOf('.');
-            if(fI>= 0)
+            string dbType = _context.Database.ProviderName;
+            int lastDotIndex= dbType.LastIndexOf('.');
+            if(lastDotIndex>= 0)
 			{
-                DBType = DBType.Substring(fI + 1);
+                dbType = dbType.Substring(lastDotIndex + 1);
             }
 
-            DataLayer.DatabaseInfo updInfo = _context.DatabaseInfo.Where(di => di.Key == "UpdateIndex")
+            DataLayer.DatabaseInfo updateIndex = _context.DatabaseInfo.Where(di => di.Key == "UpdateIndex")
                 .FirstOrDefault();
-            if(updInfo==null)
-			{
-                updInfo = new DataLayer.DatabaseInfo() { Value = "unbekannt" };
-            }
 
-            return new DBInfo() { DBType = DBType, Version= updInfo.Value };
+            return new DBInfo() { DBType = dbType, Version= updateIndex != null ? updateIndex.Value : "unbekannt" };
         }
     }
 }

@@ -18,47 +18,47 @@ namespace prilaZa.DataAccess
 
         public string GetOption(string app, string key, string defaultValue)
         {
-            var xx = key.Split(';');
+            var keyParts = key.Split(';');
 
-            int faID = Convert.ToInt32(xx[0]);
-            string keyPart = xx[1];
+            int companyId = Convert.ToInt32(keyParts[0]);
+            string optionName = keyParts[1];
 
-            var cp = _context.Firmen.Where(f => f.FaId == faID).FirstOrDefault();
-            if (cp != null)
+            var company = _context.Firmen.Where(f => f.FaId == companyId).FirstOrDefault();
+            if (company != null)
             {
-                switch (keyPart)
+                switch (optionName)
                 {
                     case "DayLimit":
                         {
                             //limit to actual days
-                            if (!cp.FlgTage.Value)
+                            if (!company.FlgTage.Value)
                                 return "0";
                             else
-                                return Convert.ToString(cp.AnzeigeTage);
+                                return Convert.ToString(company.AnzeigeTage);
 
                         }
                     case "RoundMinutes":
                         {
-                            if (!cp.FlgMinuten.Value)
+                            if (!company.FlgMinuten.Value)
                                 return "0";
                             else
-                                return Convert.ToString(cp.RundeMinuten);
+                                return Convert.ToString(company.RundeMinuten);
                         }
                     case "InputDuration":
                         {
-                            return Convert.ToString(cp.FlgUhrzeiten);
+                            return Convert.ToString(company.FlgUhrzeiten);
                         }
                     case "HideClosedProjects":
                         {
-                            return Convert.ToString(cp.HideClosedProjectFilter);
+                            return Convert.ToString(company.HideClosedProjectFilter);
                         }
                     case "HideInactiveCoworkers":
                         {
-                            return Convert.ToString(cp.HideInactiveCoworkerFilter);
+                            return Convert.ToString(company.HideInactiveCoworkerFilter);
                         }
                     case "AllowRememberLogin":
                         {
-                            return Convert.ToString(cp.FlgLogin);
+                            return Convert.ToString(company.FlgLogin);
                         }
                 }
             }

@@ -23,24 +23,24 @@ namespace prilaZa.DataAccess
             return _context.Employees.Where(e => e.Login == loginName && e.Pass == password).Select(e => ConvertToEmployeeReadModel(e)).FirstOrDefault();
         }
 
-        public List<EmployeeNameReadModel> EmployeesICanCaptureFor(int id)
+        public List<EmployeeNameReadModel> EmployeesICanCaptureFor(int userId)
         {
             List<EmployeeNameReadModel> result = new List<EmployeeNameReadModel>();
-            var me = _context.Employees.Where(e => e.EmployeeId == id).Select(e=> ConvertToEmployeeNameReadModel(e));
+            var me = _context.Employees.Where(e => e.EmployeeId == userId).Select(e=> ConvertToEmployeeNameReadModel(e));
             if (me != null)
                 result.AddRange(me);
-            result.AddRange(_context.EmployeeCaptureAllowanceses.Join(_context.Employees, ea => ea.EmployeeId, e => e.EmployeeId, (ea, e) => new { ea, e }).Where(h=>h.ea.AdditionalEditorId==id && h.e.Active==true && h.e.EmployeeId!=id).Select(h=>ConvertToEmployeeNameReadModel(h.e)));
+            result.AddRange(_context.EmployeeCaptureAllowances.Join(_context.Employees, ea => ea.EmployeeId, e => e.EmployeeId, (ea, e) => new { ea, e }).Where(h=>h.ea.AdditionalEditorId==userId && h.e.Active==true && h.e.EmployeeId!=userId).Select(h=>ConvertToEmployeeNameReadModel(h.e)));
             return result;
         }
 
-        public bool CanICaptureForEmployee(int id, int employeeId)
+        public bool CanICaptureForEmployee(int userId, int employeeId)
         {
-            return EmployeesICanCaptureFor(id).Find(e => e.Id == employeeId) != null;
+            return EmployeesICanCaptureFor(userId).Find(e => e.Id == employeeId) != null;
         }
 
-        private static prilaZa.Contract.EmployeeReadModel ConvertToEmployeeReadModel(DataLayer.Employee employee)
+        private static EmployeeReadModel ConvertToEmployeeReadModel(Employee employee)
         {
-            EmployeeReadModel emplReadModel = new EmployeeReadModel
+            return new EmployeeReadModel
             {
                 Id = employee.EmployeeId,
                 CompanyId = employee.FaId,
@@ -49,10 +49,9 @@ namespace prilaZa.DataAccess
                 Country = employee.Country,
                 Region = employee.Region
             };
-            return emplReadModel;
         }
 
-        private static EmployeeNameReadModel ConvertToEmployeeNameReadModel(DataLayer.Employee employee)
+        private static EmployeeNameReadModel ConvertToEmployeeNameReadModel(Employee employee)
         {
             return new EmployeeNameReadModel
             {

@@ -75,7 +75,6 @@ namespace prilaZa.time.DataAccess
 
         private static float GetWorkedHoursInMonth(IEnumerable<Day> workDayEntriesInMonth)
         {
-            // calculate with cleaned duration without months and days cause of eaxmple: 1.2 January 1:02:52 with -1 => 12.1. 01:02:52
             var durationHelper = new DateTime(1, 1, 1, 0, 0, 0);
             // Only hours, minutes and seconds of each duration are summed; any whole-day part of
             // WorkDuration is dropped, e.g. 1 day 2:00 counts as 2 h.

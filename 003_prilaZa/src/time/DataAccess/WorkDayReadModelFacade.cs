@@ -7,7 +7,7 @@ using prilaZa.time.Contract;
 
 namespace prilaZa.time.DataAccess
 {
-    public class WorkDayReadModelFacade : prilaZa.time.Contract.IWorkDayReadModelFacade
+    public class WorkDayReadModelFacade : IWorkDayReadModelFacade
     {
         private readonly TimeCaptureContext _context;
         private readonly IMapper _mapper;
@@ -18,7 +18,7 @@ namespace prilaZa.time.DataAccess
             _mapper = mapper;
         }
 
-        public prilaZa.time.Contract.WorkDay FindDay(int employeeId, DateTime date)
+        public WorkDay FindDay(int employeeId, DateTime date)
         {
             // A range over the calendar day matches rows whose Date holds a time part as well.
             var entry = _context.Days
@@ -40,7 +40,7 @@ namespace prilaZa.time.DataAccess
 
             // Day is included because the WorkTimeDetail mapping reads employee, date and day id
             // from it.
-            var entry = _context.Hours.Include(h => h.Day).Where(h => h.HourId == id).Select(h => h).FirstOrDefault();
+            var entry = _context.Hours.Include(h => h.Day).Where(h => h.HourId == id).FirstOrDefault();
             if (entry == null)
             {
                 // Unlike FindDay, a missing entry throws instead of returning null.
