@@ -111,7 +111,7 @@ namespace prilaZa.Tests
 
             Assert.Throws<PeriodOverlappingException>(() => Service.InsertWorkTime(dayId, WorkTime(11, 13)));
             Service.InsertWorkTime(dayId, WorkTime(12, 13));
-            Assert.Throws<DaylyHoursExceededException>(() => Service.InsertWorkTime(dayId,
+            Assert.Throws<DailyHoursExceededException>(() => Service.InsertWorkTime(dayId,
                 new WorkTimeDetail { Date = Day, Duration = TimeSpan.FromHours(20), ProjectId = 3 }));
             Assert.Equal(2, Service.GetWorkDay(7, Day).WorkTimes.Count);
         }

@@ -19,9 +19,9 @@ namespace prilaZa.Services
         /// <summary>
         /// Counts the days Monday to Friday of the date's month that are no holidays.
         /// </summary>
-        public int GetWorkDays(string country, string county, DateTime date)
+        public int GetWorkDays(string country, string state, DateTime date)
         {
-            Dictionary<DateTime, string> holidays = _holidaySource.GetHolydays(country, county, date.Year);
+            Dictionary<DateTime, string> holidays = _holidaySource.GetHolidays(country, state, date.Year);
             int workDays = 0;
             for (DateTime day = new DateTime(date.Year, date.Month, 1); day.Month == date.Month; day = day.AddDays(1))
             {
@@ -35,7 +35,7 @@ namespace prilaZa.Services
 
         public bool IsHoliday(string country, string state, DateTime date)
         {
-            return _holidaySource.GetHolydays(country, state, date.Year).ContainsKey(date.Date);
+            return _holidaySource.GetHolidays(country, state, date.Year).ContainsKey(date.Date);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace prilaZa.Services
         public string GetHolidayName(string country, string state, DateTime date)
         {
             string name;
-            return _holidaySource.GetHolydays(country, state, date.Year).TryGetValue(date.Date, out name) ? name : "";
+            return _holidaySource.GetHolidays(country, state, date.Year).TryGetValue(date.Date, out name) ? name : "";
         }
     }
 }

@@ -15,11 +15,10 @@ namespace prilaZa.Services
         /// spellings, languages or codes onto them, so callers must use these exact forms, umlauts
         /// and spaces included. The result is keyed by date, so each date can carry only one name.
         /// </summary>
-        public Dictionary<DateTime, string> GetHolydays(String country, String state, Int32 year)
+        public Dictionary<DateTime, string> GetHolidays(String country, String state, Int32 year)
         {
-            // A fresh list is passed on every call. A caller or the base class can change it
-            // without affecting later calls, at the cost of building roughly two hundred objects
-            // each time.
+            // A fresh list is built on every call, at the cost of roughly two hundred objects each
+            // time.
             return GetHolidaysFromDefinitions(country, state, year, GetSource());
         }
 
@@ -36,10 +35,10 @@ namespace prilaZa.Services
             // no meaning. "Einheitlich" is used as a state value alongside the real regions of
             // Schweiz, Deutschland, Österreich and Luxembourg and holds the entries listed once
             // for the whole country. Fixed-day entries carry a year (2004 or 2005) only because
-            // DateTime needs one. A region can list the same name once only if the entries are to
-            // stay distinct by name. Holiday names are free text and are not normalised, so
-            // "Stephanstag" and "Stefanstag", or "Heiliger Abend" and "Heiligabend", are different
-            // names. A new fixed holiday needs a Date with offset 0. A new Easter-based holiday
+            // DateTime needs one. The result is keyed by date, so two entries of one state or of
+            // "Einheitlich" and a state that fall on the same date make the lookup throw. Holiday
+            // names are free text and are not normalised, so "Stephanstag" and "Stefanstag", or
+            // "Heiliger Abend" and "Heiligabend", are different names. A new fixed holiday needs a Date with offset 0. A new Easter-based holiday
             // needs a null Date and its day offset.
             return new List<HolidayDefinition>() {
                 new HolidayDefinition("Schweiz", "Zürich", "Neujahr", new DateTime(2004,1,1), 0),

@@ -23,13 +23,13 @@ namespace prilaZa.Services
         /// </summary>
         public Int32 RelativeEasterDay { get; }
 
-        public HolidayDefinition(String country, String state, String name, DateTime? date, Int32 relative)
+        public HolidayDefinition(String country, String state, String name, DateTime? date, Int32 relativeEasterDay)
         {
             Country = country;
             State = state;
             Name = name;
             Date = date;
-            RelativeEasterDay = relative;
+            RelativeEasterDay = relativeEasterDay;
         }
 
     }

@@ -9,6 +9,6 @@ namespace prilaZa.Services
         /// <summary>
         /// Results are keyed by date, so each date holds one holiday name.
         /// </summary>
-        Dictionary<DateTime, string> GetHolydays(string country, string state, int year);
+        Dictionary<DateTime, string> GetHolidays(string country, string state, int year);
     }
 }

@@ -57,25 +57,25 @@ namespace prilaZa.time {
             }
             else { host =host.UseContentRoot(Directory.GetCurrentDirectory()); }
 
-            var built = host.Build();
-            if (isService) { built.RunAsTimeService(); } else { 
+            var webHost = host.Build();
+            if (isService) { webHost.RunAsTimeService(); } else { 
                 if (args.Contains("--debug")) { Debugger.Launch(); }
-                built.Run();
+                webHost.Run();
             }
         }
 
         private static Dictionary<string, string> ExtractProgramArgs( IEnumerable<string> args)
         {
             var regex = new Regex(@"^-{1,2}|^/|=|:", RegexOptions.IgnoreCase);
-            var dic = new Dictionary<string, string>();
+            var programArgs = new Dictionary<string, string>();
             foreach (var s in args)
             {
                 // A plain word, as the usage text lists them, reads as if it had a leading dash.
                 var parts = regex.Split(s.StartsWith("-") || s.StartsWith("/") ? s : "-" + s, 3);
-                if(parts.Length==2){dic.Add(parts[1].ToLower(), string.Empty);}
-                else{dic.Add(parts[1].ToLower(), parts[2]); }
+                if(parts.Length==2){programArgs.Add(parts[1].ToLower(), string.Empty);}
+                else{programArgs.Add(parts[1].ToLower(), parts[2]); }
             }
-            return dic;
+            return programArgs;
         }
         private static void InstallService(string serviceName)
         {
@@ -131,8 +131,7 @@ namespace prilaZa.time {
 
         private static AssemblyInstaller GetInstaller()
         {
-            var installer = new AssemblyInstaller(typeof(TimeServiceInstaller).Assembly, null) { UseNewContext = true };
-            return installer;
+            return new AssemblyInstaller(typeof(TimeServiceInstaller).Assembly, null) { UseNewContext = true };
         }
 
         public static IWebHostBuilder CreateWebHostBuilder(IConfigurationRoot config, string[] args) {

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Security.Claims;
 using System.Text;
 using Autofac;
 using Autofac.Extensions.DependencyInjection;
@@ -93,18 +94,18 @@ namespace prilaZa.time
         }
 
         class ConfigureJwtBearerOptions : IPostConfigureOptions<JwtBearerOptions> {
-            private readonly IOptions<JwtSettings> _jwtAuthentication;
+            private readonly IOptions<JwtSettings> _jwtSettings;
 
-            public ConfigureJwtBearerOptions(IOptions<JwtSettings> jwtAuthentication) {
-                _jwtAuthentication = jwtAuthentication ?? throw new ArgumentNullException(nameof(jwtAuthentication));
+            public ConfigureJwtBearerOptions(IOptions<JwtSettings> jwtSettings) {
+                _jwtSettings = jwtSettings ?? throw new ArgumentNullException(nameof(jwtSettings));
             }
             public void PostConfigure(string name, JwtBearerOptions options)
             {
-                var jwt = _jwtAuthentication.Value;
+                var jwt = _jwtSettings.Value;
                 options.ClaimsIssuer = jwt.Issuer;
                 options.IncludeErrorDetails = true;
                 options.RequireHttpsMetadata = true;
-                options.TokenValidationParameters = new Microsoft.IdentityModel.Tokens.TokenValidationParameters
+                options.TokenValidationParameters = new TokenValidationParameters
                 {
                     ClockSkew = TimeSpan.FromMinutes(jwt.ClockSkew),
                     ValidateActor = true,
@@ -115,7 +116,7 @@ namespace prilaZa.time
                     ValidIssuer = jwt.Issuer,
                     ValidAudience = jwt.Audience,
                     IssuerSigningKey = jwt.SymmetricSecurityKey,
-                    NameClaimType = "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier"
+                    NameClaimType = ClaimTypes.NameIdentifier
                 };
             }
         }

@@ -7,7 +7,7 @@ namespace prilaZa.Contract
     /// </summary>
     public interface ICalendarService
     {
-        int GetWorkDays(string country, string county, DateTime date);
+        int GetWorkDays(string country, string state, DateTime date);
         bool IsHoliday(string country, string state, DateTime date);
         string GetHolidayName(string country, string state, DateTime date);
     }

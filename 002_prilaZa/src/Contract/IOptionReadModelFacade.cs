@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace prilaZa.Contract
 {
-    /* This is the interface the applications uses to them settings */
+    /* This is the interface the applications use to read and write their settings */
     public interface IOptionReadModelFacade
     {
         /// <summary>

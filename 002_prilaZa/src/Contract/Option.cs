@@ -2,7 +2,7 @@ namespace prilaZa.Contract
 {
     /* For every application like time tracking, project planning or basic configuration an 
      * app will be defined. The App contains a list of key value pairs. The application will
-     * find it`s settings via the app name and the sub key mame.
+     * find it`s settings via the app name and the sub key name.
      */
     public class Option
     {

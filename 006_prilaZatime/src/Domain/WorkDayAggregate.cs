@@ -23,7 +23,7 @@ namespace prilaZa.time.Domain {
                 throw new ArgumentException("employeeId must not be null");
             }
             // Id 0 marks a day that has not been stored yet.
-            Id = AggregateId.FromValue(0); // new aggregate has Id = 0
+            Id = AggregateId.FromValue(0);
             ApplyChange(new WorkDayCreatedEvent(Id, employeeId, date));
         }
 
@@ -180,18 +180,18 @@ namespace prilaZa.time.Domain {
                 if (period.WorkTimeId == id.IntValue) {
                     // Returning right after Remove keeps the foreach from going on over a changed
                     // list; only the first match is removed.
-                    periods.Remove((period));
+                    periods.Remove(period);
                     return;
                 }
             }
             throw new Exception("worktime not found");
         }
 
-        private List<Period> GetOverlappingWorkTimes(List<Period> periods, Period period) {
+        private List<Period> GetOverlappingWorkTimes(List<Period> periods, Period newPeriod) {
             List<Period> result = new List<Period>();
-            foreach (Period newPeriod in periods) {
-                if (newPeriod.IsOverlapping(period)) {
-                    result.Add(newPeriod);
+            foreach (Period existingPeriod in periods) {
+                if (existingPeriod.IsOverlapping(newPeriod)) {
+                    result.Add(existingPeriod);
                 }
             }
             return result;
@@ -258,7 +258,7 @@ namespace prilaZa.time.Domain {
             // Work and break together may reach exactly 24 hours; more throws.
             if(workTime+breakTime>new TimeSpan(24,0,0))
             {
-                throw new DaylyHoursExceededException();
+                throw new DailyHoursExceededException();
             }
 
             DateTime workDuration = new DateTime(workTime.Ticks);

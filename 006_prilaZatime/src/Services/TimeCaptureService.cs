@@ -9,13 +9,13 @@ using prilaZa.time.ValueObjects;
 namespace prilaZa.time.Services {
     public class TimeCaptureService : ITimeCaptureService {
         private readonly ISession _session;
-        private readonly IWorkDayReadModelFacade _workDayReads;
+        private readonly IWorkDayReadModelFacade _workDayReadModelFacade;
         private readonly IWorkDayPermissions _workDayPermissions;
 
         public TimeCaptureService(ISession session,
-            IWorkDayReadModelFacade workDayReads, IOptionsReader optionsReader, IWorkDayPermissions workDayPermissions) {
+            IWorkDayReadModelFacade workDayReadModelFacade, IOptionsReader optionsReader, IWorkDayPermissions workDayPermissions) {
             _session = session;
-            _workDayReads = workDayReads;
+            _workDayReadModelFacade = workDayReadModelFacade;
             _workDayPermissions = workDayPermissions;
             // The option is written to a static field, so it applies to every Period in the
             // process, not only to this service.
@@ -34,7 +34,7 @@ namespace prilaZa.time.Services {
 
         public int CreateWorkDayIfNotExists(int employeeId, DateTime date)
         {
-            WorkDay workDay = _workDayReads.FindDay(employeeId, date);
+            WorkDay workDay = _workDayReadModelFacade.FindDay(employeeId, date);
             if (workDay != null)
             {
                 return workDay.Id;    
@@ -46,17 +46,17 @@ namespace prilaZa.time.Services {
                 WorkDayAggregate.Create(AggregateId.FromValue(employeeId), date);
             _session.Add<WorkDayAggregate>(workDayAggregate);
             _session.Commit();
-            workDay = _workDayReads.FindDay(employeeId, date);
+            workDay = _workDayReadModelFacade.FindDay(employeeId, date);
 
             return workDay.Id;
         }
 
-        public Contract.WorkDay GetWorkDay(int employeeId, DateTime date)
+        public WorkDay GetWorkDay(int employeeId, DateTime date)
         {
-            WorkDay workDay = _workDayReads.FindDay(employeeId, date);
+            WorkDay workDay = _workDayReadModelFacade.FindDay(employeeId, date);
             if (workDay == null)
             {
-                //workDay all not exists, create a empty workDay
+                // No stored day yet: an unsaved empty day is returned.
                 workDay = new WorkDay() { EmployeeId = employeeId, Date = date }; // Id is 0
             }
 
@@ -87,7 +87,7 @@ namespace prilaZa.time.Services {
 
         public WorkTimeDetail GetWorkTime(int workTimeId)
         {
-            return _workDayReads.GetWorkTimeDetail(workTimeId);
+            return _workDayReadModelFacade.GetWorkTimeDetail(workTimeId);
         }
 
         public void InsertWorkTime(int workDayId, WorkTimeDetail workTime) {

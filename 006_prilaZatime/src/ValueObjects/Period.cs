@@ -58,8 +58,7 @@ namespace prilaZa.time.ValueObjects {
             // Remainders above half a step round up and exactly half rounds down: with 15 minutes,
             // 08:07:30 gives 08:00 and 08:08 gives 08:15.
             long add = mod > roundSpan.Ticks / 2 ? roundSpan.Ticks : 0;
-            DateTime result = new DateTime(time.Ticks + add - mod, time.Kind);
-            return result;
+            return new DateTime(time.Ticks + add - mod, time.Kind);
         }
 
         private TimeSpan RoundTime(TimeSpan time) {
@@ -70,8 +69,7 @@ namespace prilaZa.time.ValueObjects {
             TimeSpan roundSpan = TimeSpan.FromMinutes(RoundMinutes);
             long mod = time.Ticks % roundSpan.Ticks;
             long add = mod > roundSpan.Ticks / 2 ? roundSpan.Ticks : 0;
-            TimeSpan result = new TimeSpan(time.Ticks + add - mod);
-            return result;
+            return new TimeSpan(time.Ticks + add - mod);
         }
 
         public bool IsOverlapping(Period period) {

@@ -34,7 +34,7 @@ namespace prilaZa.time.Controllers
         /// </summary>
         public override void OnActionExecuted(ActionExecutedContext context)
         {
-            if (context.Exception is PeriodOverlappingException || context.Exception is DaylyHoursExceededException)
+            if (context.Exception is PeriodOverlappingException || context.Exception is DailyHoursExceededException)
             {
                 context.Result = StatusCode(409, context.Exception.Message);
                 context.ExceptionHandled = true;

@@ -17,7 +17,7 @@ namespace prilaZa.Common.Domain
         /// <summary>
         /// Returns the events not yet saved and forgets them.
         /// </summary>
-        public IEnumerable<IEvent> FlushUncommitedChanges()
+        public IEnumerable<IEvent> FlushUncommittedChanges()
         {
             var changes = _changes.ToArray();
             _changes.Clear();

@@ -13,7 +13,7 @@ namespace prilaZa.time.Contract
         public TimeSpan NominalHours { get; set; }
         public TimeSpan ActualHours { get; set; }
         /// <summary>
-        /// Difference of nominal and actual hours; its sign depends on how the producer subtracts.
+        /// Actual minus nominal hours, so overtime is positive.
         /// </summary>
         public TimeSpan DiffHours { get; set; }
     }

@@ -19,8 +19,7 @@ namespace prilaZa.time.Events
         /// </summary>
         public TimeSpan Duration { get; }
         /// <summary>
-        /// No project id of its own: project 0 means a break, so any non-zero id makes it work
-        /// time.
+        /// Project 0 means a break, so any non-zero project id makes it work time.
         /// </summary>
         public bool Break { get { return ProjectId == 0; } }
         public int ProjectId { get; }

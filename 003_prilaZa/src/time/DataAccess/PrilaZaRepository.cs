@@ -59,7 +59,7 @@ namespace prilaZa.time.DataAccess
         public Task Save<T>(T aggregate, int? expectedVersion = null,
             CancellationToken cancellationToken = default(CancellationToken)) where T : AggregateRoot
         {
-            var events = aggregate.FlushUncommitedChanges();
+            var events = aggregate.FlushUncommittedChanges();
             foreach (var e in events)
             {
                 DynamicInvoker.Invoke(this, "Save", new object[] {e});
