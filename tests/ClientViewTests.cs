@@ -250,13 +250,13 @@ namespace prilaZa.Tests
                 Pump(() => Field<TimeCaptureView>(main, "_timeCaptureView") != null, () => "view " + message.Text);
                 Assert.Equal("Anna Albrecht", Field<ToolStripMenuItem>(main, "userMenuItem").Text);
                 Assert.Equal(1, Field<MdiTabControl.TabControl>(main, "tabControl").TabPages.Count);
-                Assert.True(Field<System.Windows.Forms.Timer>(main, "timer1").Enabled);
+                Assert.True(Field<System.Windows.Forms.Timer>(main, "logoutCountdownTimer").Enabled);
                 Pump(() => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text.StartsWith("Sie werden in"), () => Field<ToolStripStatusLabel>(main, "loginCountDownLabel").Text);
 
                 // A service's refresh of the sign-in, called from a worker thread, ends once the sign-in is refreshed.
                 var refreshed = Task.Run(() => (Task)typeof(MainView).GetMethod("RefreshLogIn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null));
                 Pump(() => refreshed.IsCompleted);
-                Assert.True(Field<System.Windows.Forms.Timer>(main, "timer1").Enabled);
+                Assert.True(Field<System.Windows.Forms.Timer>(main, "logoutCountdownTimer").Enabled);
                 Close(main);
             });
         }

@@ -48,7 +48,7 @@ namespace prilaZa.Time.WinForms.Starter
             this.loginCountDownLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.content = new System.Windows.Forms.Panel();
             this.tabControl = new MdiTabControl.TabControl();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.logoutCountdownTimer = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.content.SuspendLayout();
@@ -212,9 +212,9 @@ namespace prilaZa.Time.WinForms.Starter
             this.tabControl.TabCloseButtonImageHot = null;
             this.tabControl.TabIndex = 0;
             // 
-            // timer1
+            // logoutCountdownTimer
             // 
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.logoutCountdownTimer.Tick += new System.EventHandler(this.logoutCountdownTimer_Tick);
             // 
             // MainView
             // 
@@ -258,7 +258,7 @@ namespace prilaZa.Time.WinForms.Starter
         private System.Windows.Forms.ToolStripMenuItem loginMenuItem;
         private System.Windows.Forms.ToolStripMenuItem logoutMenuItem;
         private MdiTabControl.TabControl tabControl;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer logoutCountdownTimer;
         private System.Windows.Forms.ToolStripStatusLabel loginCountDownLabel;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem logoutCountdownMenuItem;

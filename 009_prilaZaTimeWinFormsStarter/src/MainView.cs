@@ -34,7 +34,7 @@ namespace prilaZa.Time.WinForms.Starter
         private LoginView _loginView;
         private const string NOT_LOGGED_IN = "Sie sind nicht angemeldet.";
         private const string LOGIN_REFRESHING = "Anmeldung wird erneuert.";
-        private bool _handeledLogin = false;
+        private bool _handledLogin = false;
         private static AppSettingsRouting _routing = new AppSettingsRouting();
 
         public MainView()
@@ -77,7 +77,7 @@ namespace prilaZa.Time.WinForms.Starter
                         GetLogger("OptionsServiceClient"));
 
                 _eventHub.Subscribe<LoginFinished>(this, LogInFinishedHandler);
-                Application.ApplicationExit += new EventHandler(OnApplicationExit);
+                Application.ApplicationExit += OnApplicationExit;
             });                
 
             // Runs after the await, back on the UI thread.
@@ -124,7 +124,7 @@ namespace prilaZa.Time.WinForms.Starter
 
         private ILogger GetLogger(string name)
         {
-            return new log4netLogger( LogManager.GetLogger(name));
+            return new Log4NetLogger( LogManager.GetLogger(name));
         }
         private void arbeitszeitenErfassenToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -187,23 +187,23 @@ namespace prilaZa.Time.WinForms.Starter
                 return;
             }
 
-            // Stopping the timer first keeps timer1_Tick from calling LogIn again every second
-            // while the login view is open.
+            // Stopping the timer first keeps logoutCountdownTimer_Tick from calling LogIn again
+            // every second while the login view is open.
             StopTimer(NOT_LOGGED_IN);
 
             ShowLoginView();
 
-            // Blocks only on later calls, because the first call finds _handeledLogin false and
+            // Blocks only on later calls, because the first call finds _handledLogin false and
             // returns at once. While a login view is open and the form is visible, it pumps
             // messages every 175 ms. It returns when LogInFinishedHandler clears _loginView, so a
             // service callback that invokes LogIn waits here until the user has signed in again.
-            while (_handeledLogin && _loginView != null && this.Visible)
+            while (_handledLogin && _loginView != null && this.Visible)
             {
                 Thread.Sleep(175);
                 Application.DoEvents();
             }
 
-            _handeledLogin = true;
+            _handledLogin = true;
         }
 
 
@@ -249,20 +249,20 @@ namespace prilaZa.Time.WinForms.Starter
             StopTimer(NOT_LOGGED_IN);
             // Reset so the LogIn call that follows a logout shows the login view without entering
             // the wait loop.
-            _handeledLogin = false;
+            _handledLogin = false;
         }
 
         private void StartTimer()
         {
             UpdateMenu();
             UpdateStatusBar();
-            timer1.Interval = 1000;
-            timer1.Start();
+            logoutCountdownTimer.Interval = 1000;
+            logoutCountdownTimer.Start();
         }
 
         private void StopTimer(string text)
         {
-            timer1.Stop();
+            logoutCountdownTimer.Stop();
             UpdateMenu();
             loginCountDownLabel.Text = text;
         }
@@ -271,19 +271,19 @@ namespace prilaZa.Time.WinForms.Starter
         {
             if (_loginView == null)
             {
-                _loginView = new LoginView(_authService, _eventHub, GetLogger(typeof(LoginView).Name), _config, _cancellationSource);
+                _loginView = new LoginView(_authService, _eventHub, GetLogger(nameof(LoginView)), _config, _cancellationSource);
                 ShowView(_loginView);
             }
         }
 
         private void ShowView(IFormView view)
         {
-            Form theView = (Form)view;
+            Form form = (Form)view;
 
             HandleDialogView(view);
 
             tabControl.SuspendLayout();
-            var tab = GetExistingTab(theView);
+            var tab = GetExistingTab(form);
             if (tab != null)
             {
                 tab.SuspendLayout();
@@ -292,13 +292,13 @@ namespace prilaZa.Time.WinForms.Starter
             }
             else
             {
-                theView.SuspendLayout();
-                theView.Dock = DockStyle.Fill;
-                tabControl.TabPages.Add(theView).Close += TabPage_Close;
+                form.SuspendLayout();
+                form.Dock = DockStyle.Fill;
+                tabControl.TabPages.Add(form).Close += TabPage_Close;
 
                 view.InitializeAsync();
-                theView.ResumeLayout();
-                theView.Visible = true;
+                form.ResumeLayout();
+                form.Visible = true;
             }
             tabControl.ResumeLayout();
             tabControl.Visible = true;
@@ -329,10 +329,10 @@ namespace prilaZa.Time.WinForms.Starter
         /// </summary>
         private void HandleDialogView(object view)
         {
-            if (view is IDialogView)
+            if (view is IDialogView dialogView)
             {
-                AcceptButton = ((IDialogView)view).AcceptButton;
-                CancelButton = ((IDialogView)view).CancelButton;
+                AcceptButton = dialogView.AcceptButton;
+                CancelButton = dialogView.CancelButton;
             }
             else
             {
@@ -341,7 +341,7 @@ namespace prilaZa.Time.WinForms.Starter
             }
         }
 
-        private void TabPage_Close(object sender, EventArgs ae)
+        private void TabPage_Close(object sender, EventArgs e)
         {
             // Cancels pending work of the closed view and drops the cache so the next request
             // builds a new view.
@@ -451,21 +451,21 @@ namespace prilaZa.Time.WinForms.Starter
 
         private void UpdateStatusBar()
         {
-            var diff = _authService.RefreshTokenExpiration.Subtract(DateTime.UtcNow);
+            var remaining = _authService.RefreshTokenExpiration.Subtract(DateTime.UtcNow);
 
             // Whole minutes, hours included, and seconds are shown. For example, 2 min 7 s left shows
             // "2:07". When no time is left, the label keeps its previous text.
-            if (diff.TotalMinutes >= 1)
+            if (remaining.TotalMinutes >= 1)
             {
-                loginCountDownLabel.Text = string.Format("Sie werden in {0}:{1:00} Minuten abgemeldet.", (int)diff.TotalMinutes, diff.Seconds);
+                loginCountDownLabel.Text = string.Format("Sie werden in {0}:{1:00} Minuten abgemeldet.", (int)remaining.TotalMinutes, remaining.Seconds);
             }
-            else if (diff.Seconds > 0)
+            else if (remaining.Seconds > 0)
             {
-                loginCountDownLabel.Text = string.Format("Sie werden in {0} Sekunden abgemeldet.", diff.Seconds);
+                loginCountDownLabel.Text = string.Format("Sie werden in {0} Sekunden abgemeldet.", remaining.Seconds);
             }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void logoutCountdownTimer_Tick(object sender, EventArgs e)
         {
             UpdateStatusBar();
 

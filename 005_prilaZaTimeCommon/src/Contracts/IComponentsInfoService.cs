@@ -3,10 +3,11 @@ using System.Threading.Tasks;
 namespace prilaZa.Time.Common.Contracts
 {
 	/// <summary>
-	/// Returns name and version details for components, selected by the object passed.
+	/// Returns name and version details: first of the passed object's assembly, then of the server's
+	/// components.
 	/// </summary>
 	public interface IComponentsInfoService
 	{
-		Task<ComponentInfo[]> GetComponentsInfos(object obj);
+		Task<ComponentInfo[]> GetComponentsInfos(object owner);
 	}
 }

@@ -1,8 +1,8 @@
 namespace prilaZa.Time.Common.Contracts
 {
 	/// <summary>
-	/// Client settings for time capture and login. Only the login state and last user can be
-	/// written, and writes need Save to persist.
+	/// Client settings for time capture and login. Only the login state, last user and login
+	/// countdown can be written, and writes need Save to persist.
 	/// </summary>
 	public interface IConfiguration
 	{
@@ -20,7 +20,7 @@ namespace prilaZa.Time.Common.Contracts
 		int RoundMinutes { get; }
 
 		/// <summary>
-		/// Gets the maximum work time duration per day.
+		/// Gets how many days back work times may be captured; 0 means no limit.
 		/// </summary>
 		int DayLimit { get; }
 

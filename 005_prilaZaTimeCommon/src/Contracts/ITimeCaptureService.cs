@@ -16,7 +16,7 @@ namespace prilaZa.Time.Common.Contracts
 		/// </summary>
 		Task ChangeBeginEnd(int workDayId, DateTime? begin, DateTime? end, CancellationToken cancellationToken = default);
 		Task<string> GetHolidayName(int employeeId, DateTime date, CancellationToken cancellationToken = default);
-		Task<WorkTimeDto> GetWorkTime(int id, CancellationToken cancellationToken = default);
+		Task<WorkTimeDto> GetWorkTime(int workTimeId, CancellationToken cancellationToken = default);
 		Task CaptureWorkTime(WorkTimeDto workTime, CancellationToken cancellationToken = default);
 		Task ChangeComment(int workDayId, string comment, CancellationToken cancellationToken = default);
 		/// <summary>

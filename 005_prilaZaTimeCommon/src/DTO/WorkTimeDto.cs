@@ -24,14 +24,12 @@ namespace prilaZa.Time.Common.DTO
 		/// </summary>
 		public static WorkTimeDto New(int workDayId, int employeeId, DateTime date)
 		{
-			var workTime = new WorkTimeDto
+			return new WorkTimeDto
 			{
 				WorkDayId = workDayId,
 				EmployeeId = employeeId,
 				Date = date,
 			};
-
-			return workTime;
 		}
 
 

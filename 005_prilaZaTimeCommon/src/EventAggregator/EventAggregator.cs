@@ -91,20 +91,20 @@ namespace prilaZa.Time.Common.EventAggregator
 		public void Publish<T>(T data = default(T))
 		{
 			var filteredHandlers = new List<Handler>(handlers.Count);
-			var obsoletHandlers = new List<Handler>(handlers.Count);
+			var deadHandlers = new List<Handler>(handlers.Count);
 			lock (locker)
 			{
 				foreach (var handler in handlers)
 				{
-					if (!handler.Sender.IsAlive)
-						obsoletHandlers.Add(handler);
+					if (!handler.Subscriber.IsAlive)
+						deadHandlers.Add(handler);
 					else if (handler.Type.GetTypeInfo().IsAssignableFrom(typeof(T).GetTypeInfo()))
 						filteredHandlers.Add(handler);
 				}
 
-				// remove obsolet handlers
-				foreach (var obsolet in obsoletHandlers)
-					handlers.Remove(obsolet);
+				// remove dead handlers
+				foreach (var deadHandler in deadHandlers)
+					handlers.Remove(deadHandler);
 			}
 
 			// invoke all handler; a handler for object or an interface cannot be cast to Action<T>
@@ -116,17 +116,17 @@ namespace prilaZa.Time.Common.EventAggregator
 
 		public void Subscribe<T>(object subscriber, Action<T> handler)
 		{
-			var subHandler = new Handler()
+			var newHandler = new Handler()
 			{
 				Action = handler,
-				Sender = new WeakReference(subscriber),
+				Subscriber = new WeakReference(subscriber),
 				Type = typeof(T),
 			};
 
 			lock (locker)
 			{
 				// add handler
-				handlers.Add(subHandler);
+				handlers.Add(newHandler);
 			}
 		}
 
@@ -138,13 +138,13 @@ namespace prilaZa.Time.Common.EventAggregator
 		{
 			lock (locker)
 			{
-				// find obsolet handlers
-				var subHandler = handlers
-					.Where((h) => !h.Sender.IsAlive || subscriber.Equals(h.Sender.Target))
+				// find the subscriber's handlers and dead ones
+				var handlersToRemove = handlers
+					.Where((h) => !h.Subscriber.IsAlive || subscriber.Equals(h.Subscriber.Target))
 					.ToList();
 
 				// remove handlers
-				foreach (var h in subHandler)
+				foreach (var h in handlersToRemove)
 					handlers.Remove(h);
 			}
 		}
@@ -157,20 +157,20 @@ namespace prilaZa.Time.Common.EventAggregator
 		{
 			lock (locker)
 			{
-				// find obsolet handlers
-				var subHandler = handlers
+				// find the subscriber's handlers and dead ones
+				var handlersToRemove = handlers
 					.Where((h) =>
-						!h.Sender.IsAlive ||
-						subscriber.Equals(h.Sender.Target) && h.Type == typeof(T));
+						!h.Subscriber.IsAlive ||
+						subscriber.Equals(h.Subscriber.Target) && h.Type == typeof(T));
 
 				if (handler != null)
 				{
-					subHandler = subHandler
+					handlersToRemove = handlersToRemove
 						.Where(h => h.Action.Equals(handler));
 				}
 
 				// remove handlers
-				foreach (var h in subHandler.ToList())
+				foreach (var h in handlersToRemove.ToList())
 					handlers.Remove(h);
 			}
 		}
@@ -178,7 +178,7 @@ namespace prilaZa.Time.Common.EventAggregator
 		internal class Handler
 		{
 			public Delegate Action { get; set; }
-			public WeakReference Sender { get; set; }
+			public WeakReference Subscriber { get; set; }
 			public Type Type { get; set; }
 		}
 	}

@@ -10,12 +10,12 @@ namespace prilaZa.Time.Common.EventAggregator
 		/// <summary>
 		/// Gets a <see cref="IPublisher"/> for a key.
 		/// </summary>
-		IPublisher GetPublisher(object name);
+		IPublisher GetPublisher(object key);
 
 		/// <summary>
 		/// Gets a <see cref="ISubscription"/> for a key.
 		/// </summary>
-		ISubscription GetSubscription(object name);
+		ISubscription GetSubscription(object key);
 
 		/// <summary>
 		/// Direct access to the hub behind a key, which both publishes and subscribes.

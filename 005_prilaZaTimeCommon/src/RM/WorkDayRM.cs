@@ -26,9 +26,7 @@ namespace prilaZa.Time.Common.RM
 		{
 			get
 			{
-				var result = WorkDuration;
-				result = result.Add(BreakDuration.TimeOfDay);
-				return result;
+				return WorkDuration.Add(BreakDuration.TimeOfDay);
 			}
 		}
 
@@ -43,20 +41,19 @@ namespace prilaZa.Time.Common.RM
 				// Equal begin and end means no span was set, so nothing counts as uncaptured.
 				if (WorkEnd == WorkBegin) return DateTime.MinValue;
 
-				TimeSpan totalWorkDauer;
 				// An end at midnight is read as the end of the day, so 08:00 to 00:00 becomes 16
 				// hours.
 				var workEnd = WorkEnd.TimeOfDay == TimeSpan.Zero ? WorkEnd.AddDays(1) : WorkEnd;
 
-				totalWorkDauer = workEnd.Subtract(WorkBegin);
+				var totalWorkDuration = workEnd.Subtract(WorkBegin);
 
 				// When more was captured than the span allows, the surplus is returned instead,
 				// since a negative TimeSpan cannot be added here.
-				if (totalWorkDauer < CapturedDuration.TimeOfDay)
+				if (totalWorkDuration < CapturedDuration.TimeOfDay)
 				{
-					return DateTime.MinValue.Add(CapturedDuration.TimeOfDay.Subtract(totalWorkDauer));
+					return DateTime.MinValue.Add(CapturedDuration.TimeOfDay.Subtract(totalWorkDuration));
 				}
-				return DateTime.MinValue.Add(totalWorkDauer.Subtract(CapturedDuration.TimeOfDay));
+				return DateTime.MinValue.Add(totalWorkDuration.Subtract(CapturedDuration.TimeOfDay));
 			}
 		}
 

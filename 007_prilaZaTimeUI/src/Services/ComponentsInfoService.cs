@@ -13,8 +13,6 @@ namespace prilaZa.Time.UI.Services
     {
         private readonly IRouting _routing;
 
-        private Token _token = new Token();
-
         public ComponentsInfoService(IRouting routing, ILogger logger) : base(logger)
         {
             _routing = routing;
@@ -23,20 +21,20 @@ namespace prilaZa.Time.UI.Services
         #region Implementation of IComponentsInfoService
 
         /// <summary>
-        /// The first entry always describes the assembly that defines obj's type, and the service's
+        /// The first entry always describes the assembly that defines owner's type, and the service's
         /// entries follow in the order they arrive.
         /// </summary>
-        public async Task<ComponentInfo[]> GetComponentsInfos(object obj)
+        public async Task<ComponentInfo[]> GetComponentsInfos(object owner)
         {
-            var assembly = obj.GetType().Assembly;
+            var assembly = owner.GetType().Assembly;
             // GetCustomAttribute returns null when the attribute is missing, so that assembly must
             // carry both a product and an informational version attribute.
             var product = assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
             var version = assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
 
             var componentInfoItems = new System.Collections.Generic.List<ComponentInfo>();
-            var componentInfoUI = new ComponentInfo { Name = product, Version = version };
-            componentInfoItems.Add(componentInfoUI);
+            var ownerInfo = new ComponentInfo { Name = product, Version = version };
+            componentInfoItems.Add(ownerInfo);
 
             // This instance is built with the logger-only constructor, so no token is sent and a
             // 401 reply throws "Login needed!".

@@ -20,12 +20,11 @@ namespace prilaZa.Time.UI.Services
     public abstract class RestProxyServiceBase
     {
         /// <summary>
-        /// The handlers are stored as Delegate and cast back on use. They stay null with the
-        /// logger-only constructor, and then any 401 throws.
+        /// The handlers stay null with the logger-only constructor, and then any 401 throws.
         /// </summary>
-        private readonly Delegate _getAccessTokenHandler;
-        private readonly Delegate _logInHandler;
-        private readonly Delegate _refreshLogInHandler;
+        private readonly Func<string> _getAccessTokenHandler;
+        private readonly Action _logInHandler;
+        private readonly Func<Task> _refreshLogInHandler;
         private readonly ILogger _logger;
 
         private HttpClient _httpClient = new HttpClient();
@@ -73,17 +72,17 @@ namespace prilaZa.Time.UI.Services
             do {
                 _logger.Debug(method + ": " + url);
                 AddAuthorizationHeader(HttpClient);
-                var responseMessage = GetRequestContent(value);  
+                var requestContent = GetRequestContent(value);  
 
                 switch(method) {
                     case "GET":
                         response = await HttpClient.GetAsync(url, cancellationToken);
                         break;
                     case "POST":
-                        response = await HttpClient.PostAsync(url, responseMessage, cancellationToken);
+                        response = await HttpClient.PostAsync(url, requestContent, cancellationToken);
                         break;
                     case "PUT":
-                        response = await HttpClient.PutAsync(url, responseMessage, cancellationToken);
+                        response = await HttpClient.PutAsync(url, requestContent, cancellationToken);
                         break;
                     case "DELETE":
                         response = await HttpClient.DeleteAsync(url, cancellationToken);
@@ -98,10 +97,10 @@ namespace prilaZa.Time.UI.Services
                     // A refresh is tried only when the server marks the token as expired and a
                     // refresh handler exists; otherwise a full login is asked for.
                     if (response.Headers.Contains("Token-Expired") && _refreshLogInHandler != null) {
-                        await ((Func<Task>)_refreshLogInHandler)(); // try to refresh login
+                        await _refreshLogInHandler(); // try to refresh login
                     }
                     else if (_logInHandler != null) { 
-                        ((Action)_logInHandler)(); // login needed
+                        _logInHandler(); // login needed
                     }
                     else {
                         throw new Exception("Login needed!");
@@ -163,10 +162,10 @@ namespace prilaZa.Time.UI.Services
                     // A refresh is tried only when the server marks the token as expired and a
                     // refresh handler exists; otherwise a full login is asked for.
                     if (response.Headers.FirstOrDefault(p => p.Name == "Token-Expired") != null && _refreshLogInHandler != null) {
-                        await ((Func<Task>)_refreshLogInHandler)(); // try to refresh login
+                        await _refreshLogInHandler(); // try to refresh login
                     }
                     else if (_logInHandler != null) { 
-                        ((Action)_logInHandler)(); // login needed
+                        _logInHandler(); // login needed
                     }
                     else {
                         throw new Exception("Login needed!");
@@ -213,7 +212,7 @@ namespace prilaZa.Time.UI.Services
         private void AddAuthorizationHeader(HttpClient httpClient) {
             string accessToken = null;
             if (_getAccessTokenHandler != null) {
-                accessToken = ((Func<string>)_getAccessTokenHandler)();
+                accessToken = _getAccessTokenHandler();
             }
 
             if (!string.IsNullOrEmpty(accessToken)) {
@@ -226,7 +225,7 @@ namespace prilaZa.Time.UI.Services
         private void AddAuthorizationHeader(RestRequest request) {
             string accessToken = null;
             if (_getAccessTokenHandler != null) {
-                accessToken = ((Func<string>)_getAccessTokenHandler)();
+                accessToken = _getAccessTokenHandler();
             }
 
             if (!string.IsNullOrEmpty(accessToken)) {
@@ -250,17 +249,17 @@ namespace prilaZa.Time.UI.Services
         /// When T is string, the raw body is returned; any other T is deserialized from JSON.
         /// </summary>
         private async Task<T> GetHttpResponseMessageContent<T>(HttpResponseMessage response) {
-            string responseMessage = null;
+            string responseText = null;
             if (response != null) {
-                responseMessage = await response.Content.ReadAsStringAsync();
+                responseText = await response.Content.ReadAsStringAsync();
             }
 
             // Return back string if called function want a string
             if (typeof(T) == typeof(string)) {
-                return (T)(object)responseMessage;
+                return (T)(object)responseText;
             }
             else {
-                return JsonConvert.DeserializeObject<T>(responseMessage);
+                return JsonConvert.DeserializeObject<T>(responseText);
             }
         }
 
@@ -274,22 +273,22 @@ namespace prilaZa.Time.UI.Services
         /// DateTime values are written as yyyy-MM-dd and null as "(null)". Values are not
         /// URL-encoded.
         /// </summary>
-        protected string Format(string input, object p)
+        protected string Format(string input, object values)
         {
-            foreach (PropertyDescriptor descriptor in TypeDescriptor.GetProperties(p))
+            foreach (PropertyDescriptor descriptor in TypeDescriptor.GetProperties(values))
             {
-                string s;
-                var value = descriptor.GetValue(p);
+                string text;
+                var value = descriptor.GetValue(values);
                 if (value != null && value.GetType() == typeof(DateTime))
                 {
-                    s = ((DateTime) value).ToString("yyyy-MM-dd");
+                    text = ((DateTime) value).ToString("yyyy-MM-dd");
                 }
                 else
                 {
-                    s = (descriptor.GetValue(p) ?? "(null)").ToString();
+                    text = (value ?? "(null)").ToString();
                 }
                 
-                input = input.Replace("{" + descriptor.Name.ToLower() + "}", s);
+                input = input.Replace("{" + descriptor.Name.ToLower() + "}", text);
             }
 
             return input;

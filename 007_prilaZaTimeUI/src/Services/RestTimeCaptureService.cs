@@ -30,8 +30,8 @@ namespace prilaZa.Time.UI.Services
         /// A null begin or end is sent as JSON null inside the body.
         /// </summary>
         public async Task ChangeBeginEnd(int workDayId, DateTime? begin, DateTime? end, CancellationToken cancellationToken = default(CancellationToken)) {
-            var workTime = new WorkDayBeginEndDto() { WorkDayId = workDayId, Begin = begin, End = end };
-            await PutObject(Format(_routing.ChangeBeginEnd, new { workDayId }), workTime, cancellationToken);
+            var beginEnd = new WorkDayBeginEndDto() { WorkDayId = workDayId, Begin = begin, End = end };
+            await PutObject(Format(_routing.ChangeBeginEnd, new { workDayId }), beginEnd, cancellationToken);
         }
 
         public async Task<string> GetHolidayName(int employeeId, DateTime date, CancellationToken cancellationToken = default(CancellationToken)) {

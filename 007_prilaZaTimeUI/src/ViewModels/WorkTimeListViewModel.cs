@@ -13,18 +13,18 @@ namespace prilaZa.Time.UI.ViewModels
     /// </summary>
     public class WorkTimeListViewModel
     {
-        private readonly IEventHub EventHub;
+        private readonly IEventHub _eventHub;
         private List<WorkTimeRM> _workTimes;
-        private RelayCommand _editCommand;
+        private RelayCommand _deleteCommand;
         private bool _isEditing;
 
         public WorkTimeListViewModel(IEventHub eventHub)
         {
-            EventHub = eventHub;
-            EventHub.Subscribe<DataSourceChanged>(this, OnDatasourceChanged);
+            _eventHub = eventHub;
+            _eventHub.Subscribe<DataSourceChanged>(this, OnDataSourceChanged);
         }
 
-        private void OnDatasourceChanged(DataSourceChanged e)
+        private void OnDataSourceChanged(DataSourceChanged e)
         {
         }
 
@@ -32,7 +32,7 @@ namespace prilaZa.Time.UI.ViewModels
         /// Created on first access and then reused, so every binding gets the same command; it runs
         /// DeleteItems and is enabled by CanDeleteItems.
         /// </summary>
-        public RelayCommand EditCommand { get { return _editCommand ?? (_editCommand = new RelayCommand(x => DeleteItems(), x => CanDeleteItems())); } }
+        public RelayCommand DeleteCommand { get { return _deleteCommand ?? (_deleteCommand = new RelayCommand(x => DeleteItems(), x => CanDeleteItems())); } }
 
         private void DeleteItems()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
+using System.Security.Claims;
 using System.Threading.Tasks;
 
 using prilaZa.Time.Common.Contracts;
@@ -40,25 +41,21 @@ namespace prilaZa.Time.UI.Services.REST
 
                 var payload = new JwtBuilder().Decode<IDictionary<string, object>>(_token.token);
 
-                UserId = Convert.ToInt32(payload["http://schemas.microsoft.com/ws/2008/06/identity/claims/primarysid"]);
-                UserName = (string)payload["http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name"];
+                UserId = Convert.ToInt32(payload[ClaimTypes.PrimarySid]);
+                UserName = (string)payload[ClaimTypes.Name];
 
                 // Calculate token expiration
-                var exp = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                 // exp counts seconds since the Unix epoch in UTC; for example, 3600 is 01:00 UTC
                 // on the epoch day.
-                exp = exp.AddSeconds((long)payload["exp"]);
-
-                AuthTokenExpiration = exp;
+                AuthTokenExpiration = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((long)payload["exp"]);
 
                 // Refresh Token Expiration
-                var rtokendata = Encoding.ASCII.GetString(Convert.FromBase64String(_token.refresh_token));
+                var refreshTokenText = Encoding.ASCII.GetString(Convert.FromBase64String(_token.refresh_token));
                 
-                // split each refresh token
-                var tokenDt = rtokendata.Substring(0, rtokendata.IndexOf(';'));
                 // The refresh token is Base64 ASCII text whose part before the first ';' is a UTC
                 // tick count.
-                RefreshTokenExpiration = new DateTime(long.Parse(tokenDt), DateTimeKind.Utc);
+                var expiryTicks = refreshTokenText.Substring(0, refreshTokenText.IndexOf(';'));
+                RefreshTokenExpiration = new DateTime(long.Parse(expiryTicks), DateTimeKind.Utc);
             }
         }
 

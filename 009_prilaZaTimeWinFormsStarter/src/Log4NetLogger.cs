@@ -7,11 +7,11 @@ namespace prilaZa.Time.WinForms.Starter
     /// <summary>
     /// The project's ILogger over a log4net ILog.
     /// </summary>
-    public class log4netLogger : ILogger
+    public class Log4NetLogger : ILogger
     {
         private readonly ILog _log;
 
-        public log4netLogger(ILog log)
+        public Log4NetLogger(ILog log)
         {
             _log = log;
         }
