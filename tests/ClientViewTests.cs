@@ -270,11 +270,11 @@ namespace prilaZa.Tests
                 var list = ListView(main);
                 var edit = EditView(main);
                 var workTimes = Field<ListBox>(list, "workTimes");
-                var workDuration = Field<TextBox>(Field<TimeCaptureStatisticsView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_statistictsView"), "workDuration");
+                var workDuration = Field<TextBox>(Field<TimeCaptureStatisticsView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_statisticsView"), "workDuration");
                 var date = DateTime.Today.AddDays(-2);
                 ChooseDate(list, date);
 
-                var actualHours = Field<TextBox>(Field<TimeCaptureStatisticsView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_statistictsView"), "actualHours");
+                var actualHours = Field<TextBox>(Field<TimeCaptureStatisticsView>(Field<TimeCaptureView>(main, "_timeCaptureView"), "_statisticsView"), "actualHours");
                 var monthBefore = actualHours.Text;
                 NewWorkTime(list, edit, date, 8, 12);
                 // The split button's main part saves in the mode that it shows.
@@ -297,9 +297,9 @@ namespace prilaZa.Tests
 
                 // A number too large for an int marks the time red, as other wrong input does.
                 NewWorkTime(list, edit, date, 12, 13);
-                var endText = Field<TextBox>(Field<TimeControl>(edit, "end"), "textBox1");
+                var endText = Field<TextBox>(Field<TimeControl>(edit, "end"), "textBox");
                 endText.Text = "13:99999999999";
-                Call(Field<TimeControl>(edit, "end"), "textBox1_Leave", null, EventArgs.Empty);
+                Call(Field<TimeControl>(edit, "end"), "textBox_Leave", null, EventArgs.Empty);
                 Assert.Equal(System.Drawing.Color.Red, endText.BackColor);
                 // Kilometres that are no number are refused with the same message.
                 _messageBox = null;

@@ -33,10 +33,10 @@ namespace prilaZa.Time.UI
                 AllowRememberLogin = Task.Run(() => _optionsService.GetOption("AllowRememberLogin", false, _cancellationToken)).Result;
             }
             // Only the exact text "Yes" is true; anything else, including "yes", reads as false.
-            RememberLogin = _ini.GetValue(REMEMBER_LOGIN_OPTION, START_CONFIGURATION_SECTION, "No") == "Yes" ? true : false;
+            RememberLogin = _ini.GetValue(REMEMBER_LOGIN_OPTION, START_CONFIGURATION_SECTION, "No") == "Yes";
             // Empty string when the key or section is missing.
             LastLoginEmployee = _ini.GetValue(LAST_LOGIN_USER_OPTION, START_CONFIGURATION_SECTION);
-            ShowLoginCountdown = _ini.GetValue(SHOW_LOGIN_COUNTDOWN_OPTION, CONFIGURATION_SECTION, "No") == "Yes" ? true : false;
+            ShowLoginCountdown = _ini.GetValue(SHOW_LOGIN_COUNTDOWN_OPTION, CONFIGURATION_SECTION, "No") == "Yes";
         }
 
 

@@ -6,8 +6,8 @@ using System.Text;
 
 
 /// <summary>
-/// Sectioned INI store: keys and section names compare case-insensitively, and comment and blank
-/// lines survive a load/save round trip.
+/// Sectioned INI store: keys and section names compare case-insensitively, and comment lines
+/// survive a load/save round trip.
 /// </summary>
 public class Ini
 {
@@ -28,14 +28,15 @@ public class Ini
 
     public void Load()
     {
-        var lines = File.ReadAllText(file);
+        var content = File.ReadAllText(file);
         var section = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
         // Keys before the first section header go in the unnamed "" section, which Save writes
         // without a header.
         ini[""] = section;
         // Splitting only on "\n" and trimming also strips a trailing "\r", so CRLF and LF files
-        // both parse; empty lines are dropped before numbering.
-        var segments = lines.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).Select((t, i) => new { text = t.Trim(), idx = i });
+        // both parse. Empty LF lines are dropped before numbering, while a blank CRLF line keeps
+        // its "\r" and becomes an empty comment entry.
+        var segments = content.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).Select((t, i) => new { text = t.Trim(), idx = i });
 
         foreach (var segment in segments)
         {
@@ -110,22 +111,22 @@ public class Ini
                 sb.AppendLine();
             }
 
-            foreach (var key in section.Value)
+            foreach (var entry in section.Value)
             {
-                if (key.Key.StartsWith(";"))
+                if (entry.Key.StartsWith(";"))
                 {
-                    sb.Append(key.Value);
+                    sb.Append(entry.Value);
                     sb.AppendLine();
                 }
                 else
                 {
-                    sb.AppendFormat("{0}={1}", key.Key, key.Value);
+                    sb.AppendFormat("{0}={1}", entry.Key, entry.Value);
                     sb.AppendLine();
                 }
             }
             // A blank line separates sections: one CRLF is added unless the text already ends in
             // two.
-            if (!this.endWithCRLF(sb)) {
+            if (!this.EndsWithBlankLine(sb)) {
                 sb.AppendLine();
             }
         }
@@ -134,7 +135,7 @@ public class Ini
         File.WriteAllText(file, sb.ToString());
     }
 
-    private bool endWithCRLF(StringBuilder sb) {
+    private bool EndsWithBlankLine(StringBuilder sb) {
         if (sb.Length < 2)
             return false;
         if (sb.Length < 4)

@@ -13,13 +13,13 @@ namespace prilaZa.Time.UI.WinForms.Controls
     private Color _defaultBackColor;
     private DateTime? _value;
     private IContainer components;
-    private TextBox textBox1;
+    private TextBox textBox;
     private TimeAnalyzer _analyzer = new TimeAnalyzer();
 
     public TimeControl()
     {
       InitializeComponent();
-      _defaultBackColor = textBox1.BackColor;
+      _defaultBackColor = textBox.BackColor;
       InsertCurrentTimeByDblClick = true; 
     }
 
@@ -39,14 +39,14 @@ namespace prilaZa.Time.UI.WinForms.Controls
       {
         _value = value;
         // Setting a value clears any red error marking and rewrites the text as HH:mm.
-        textBox1.BackColor = _defaultBackColor;
+        textBox.BackColor = _defaultBackColor;
         if(_value.HasValue)
         {
-          textBox1.Text = string.Format("{0:HH}:{1:mm}",_value.Value,_value.Value);
+          textBox.Text = string.Format("{0:HH}:{0:mm}",_value.Value);
         }
         else
         {
-          textBox1.Text = string.Empty;
+          textBox.Text = string.Empty;
         }          
       }
     }
@@ -63,14 +63,14 @@ namespace prilaZa.Time.UI.WinForms.Controls
       // Rounds to the nearest step; an exact half rounds down. With a step of 15: 10:08 becomes
       // 10:15 and 10:07 becomes 10:00.
       var modTicks = time.Ticks % roundTo.Ticks;
-      var neg_correction = modTicks > (roundTo.Ticks / 2) ? roundTo.Ticks : 0;
-      return new DateTime(time.Ticks + neg_correction - modTicks, time.Kind);
+      var roundUpTicks = modTicks > (roundTo.Ticks / 2) ? roundTo.Ticks : 0;
+      return new DateTime(time.Ticks + roundUpTicks - modTicks, time.Kind);
     }
 
     private void Check()
     {
-      textBox1.BackColor = _defaultBackColor;
-      if(string.IsNullOrEmpty(textBox1.Text))
+      textBox.BackColor = _defaultBackColor;
+      if(string.IsNullOrEmpty(textBox.Text))
       {
         Value = null;
         return;
@@ -78,38 +78,38 @@ namespace prilaZa.Time.UI.WinForms.Controls
 
       try
       {
-        var text = _analyzer.StringToTime(textBox1.Text,DurationInput);
+        var text = _analyzer.StringToTime(textBox.Text,DurationInput);
         // A time-only string parses to today's date, so Value carries the current date.
         Value = RoundTime(Convert.ToDateTime(text));
       }
       catch(Exception ex) when (ex is FormatException || ex is OverflowException)
       {
-        textBox1.BackColor = Color.Red;
+        textBox.BackColor = Color.Red;
         // Sets the field, not the property, so the red colour and the typed text stay visible.
         _value = null;
       }
 
     }
 
-    private void textBox1_Leave(object sender, EventArgs e)
+    private void textBox_Leave(object sender, EventArgs e)
     {
       Check();
     }
 
-    private void textBox1_Enter(object sender, EventArgs e)
+    private void textBox_Enter(object sender, EventArgs e)
     {
       // Selecting all lets new typing replace the old entry.
-      textBox1.SelectAll();
+      textBox.SelectAll();
     }
 
-    private void textBox1_DoubleClick(object sender, EventArgs e)
+    private void textBox_DoubleClick(object sender, EventArgs e)
     {
       if(!InsertCurrentTimeByDblClick)
       {
         return;
       }
       // Goes through Check so the current time is rounded like typed input.
-      textBox1.Text = string.Format("{0:HH}:{1:mm}",DateTime.Now,DateTime.Now);
+      textBox.Text = string.Format("{0:HH}:{1:mm}",DateTime.Now,DateTime.Now);
       Check();  
     }
 
@@ -124,20 +124,20 @@ namespace prilaZa.Time.UI.WinForms.Controls
 
     private void InitializeComponent()
     {
-      textBox1 = new TextBox();
+      textBox = new TextBox();
       SuspendLayout();
-      textBox1.Dock = DockStyle.Fill;
-      textBox1.Location = new Point(0,0);
-      textBox1.Name = "textBox1";
-      textBox1.Size = new Size(100,20);
-      textBox1.TabIndex = 0;
-      textBox1.TextAlign = HorizontalAlignment.Center;
-      textBox1.DoubleClick += new EventHandler(textBox1_DoubleClick);
-      textBox1.Enter += new EventHandler(textBox1_Enter);
-      textBox1.Leave += new EventHandler(textBox1_Leave);
+      textBox.Dock = DockStyle.Fill;
+      textBox.Location = new Point(0,0);
+      textBox.Name = "textBox";
+      textBox.Size = new Size(100,20);
+      textBox.TabIndex = 0;
+      textBox.TextAlign = HorizontalAlignment.Center;
+      textBox.DoubleClick += new EventHandler(textBox_DoubleClick);
+      textBox.Enter += new EventHandler(textBox_Enter);
+      textBox.Leave += new EventHandler(textBox_Leave);
       AutoScaleDimensions = new SizeF(6F,13F);
       AutoScaleMode = AutoScaleMode.Font;
-      Controls.Add(textBox1);
+      Controls.Add(textBox);
       Name = "TimeControl";
       Size = new Size(100,20);
       ResumeLayout(false);
@@ -161,20 +161,20 @@ namespace prilaZa.Time.UI.WinForms.Controls
         int hour = 0;
         int minute = 0;
 
-        int delimiterIndex = text.IndexOf(":");
+        int colonIndex = text.IndexOf(":");
         int commaIndex = text.IndexOf(",");
         int pointIndex = text.IndexOf(".");
 
         // A ':' mixed with ',' or '.', or both decimal marks together, is rejected.
-        if((delimiterIndex > -1 && (commaIndex > -1 || pointIndex > -1)) || (commaIndex > -1 && pointIndex > -1))
+        if((colonIndex > -1 && (commaIndex > -1 || pointIndex > -1)) || (commaIndex > -1 && pointIndex > -1))
         {
           throw new FormatException();
         }
 
-        if(delimiterIndex > -1)
+        if(colonIndex > -1)
         {          
-          hour = Convert.ToInt32(text.Substring(0,delimiterIndex));
-          minute = Convert.ToInt32(text.Substring(delimiterIndex + 1));
+          hour = Convert.ToInt32(text.Substring(0,colonIndex));
+          minute = Convert.ToInt32(text.Substring(colonIndex + 1));
         }
         else if(commaIndex > -1)
         {         

@@ -17,7 +17,7 @@ namespace prilaZa.Time.UI.WinForms.Views
         {
             this.timeLabel = new System.Windows.Forms.Label();
             this.beginLabel = new System.Windows.Forms.Label();
-            this.EndLabel = new System.Windows.Forms.Label();
+            this.endLabel = new System.Windows.Forms.Label();
             this.durationLabel = new System.Windows.Forms.Label();
             this.servicePhaseLabel = new System.Windows.Forms.Label();
             this.servicePhaseId = new System.Windows.Forms.ComboBox();
@@ -60,14 +60,14 @@ namespace prilaZa.Time.UI.WinForms.Views
             this.beginLabel.TabIndex = 1;
             this.beginLabel.Text = "Beginn";
             // 
-            // EndLabel
+            // endLabel
             // 
-            this.EndLabel.AutoSize = true;
-            this.EndLabel.Location = new System.Drawing.Point(180, 35);
-            this.EndLabel.Name = "EndLabel";
-            this.EndLabel.Size = new System.Drawing.Size(32, 13);
-            this.EndLabel.TabIndex = 2;
-            this.EndLabel.Text = "Ende";
+            this.endLabel.AutoSize = true;
+            this.endLabel.Location = new System.Drawing.Point(180, 35);
+            this.endLabel.Name = "endLabel";
+            this.endLabel.Size = new System.Drawing.Size(32, 13);
+            this.endLabel.TabIndex = 2;
+            this.endLabel.Text = "Ende";
             // 
             // durationLabel
             // 
@@ -345,7 +345,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             this.Controls.Add(this.end);
             this.Controls.Add(this.begin);
             this.Controls.Add(this.durationLabel);
-            this.Controls.Add(this.EndLabel);
+            this.Controls.Add(this.endLabel);
             this.Controls.Add(this.beginLabel);
             this.Controls.Add(this.timeLabel);
             this.Controls.Add(this.cancelButton);
@@ -358,7 +358,7 @@ namespace prilaZa.Time.UI.WinForms.Views
 
         private System.Windows.Forms.Label timeLabel;
         private System.Windows.Forms.Label beginLabel;
-        private System.Windows.Forms.Label EndLabel;
+        private System.Windows.Forms.Label endLabel;
         private System.Windows.Forms.Label durationLabel;
         private prilaZa.Time.UI.WinForms.Controls.TimeControl begin;
         private prilaZa.Time.UI.WinForms.Controls.TimeControl end;

@@ -34,7 +34,7 @@ namespace prilaZa.Time.UI.WinForms.Views
         private WorkTimeDto _currentWorkTime;
         private bool _isCurrentWorkTimeSetting;
         private bool _editing;
-        private bool _projectLeaved;
+        private bool _projectLeft;
 
         public TimeCaptureEditView(ITimeCaptureReadModelService timeCaptureReadModelService,
             ITimeCaptureService timeCaptureService, CancellationToken cancellationToken, EventHub eventHub,
@@ -56,7 +56,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             // the await, back on the calling context.
             await Task.Run(() =>
             {
-                _eventHub.Subscribe<EmployeeChanged>(this, EmployeeSelectedHandler);
+                _eventHub.Subscribe<EmployeeChanged>(this, EmployeeChangedHandler);
                 _eventHub.Subscribe<WorkTimeChanged>(this, WorkTimeChangedHandler);
                 _eventHub.Subscribe<EditingStarted>(this, EditingStartedHandler);
                 _eventHub.Subscribe<EditingFinished>(this, EditingFinishedHandler);
@@ -166,7 +166,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             box.DataSource = models;
             // A missing or zero Id selects the blank entry. If no model matches a given Id, the
             // selection stays where binding left it.
-            if (!id.HasValue || id is null || id.Value == 0)
+            if (!id.HasValue || id.Value == 0)
             {
                 box.SelectedIndex = 0;
             }
@@ -190,7 +190,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             }
         }
 
-        private void EmployeeSelectedHandler(EmployeeChanged ev)
+        private void EmployeeChangedHandler(EmployeeChanged ev)
         {
             LoadProjects(ev.EmployeeId).ContinueWith(x => { });
         }
@@ -458,25 +458,25 @@ namespace prilaZa.Time.UI.WinForms.Views
         {
             // Without a duration, only the time fields and the toolbar buttons stay usable. The
             // sub-lists, destination and kilometres also need a project other than 0.
-            bool valid = duration.Value.HasValue;
-            bool projektGewählt = valid && ConvertToInt(projectId.SelectedValue) != 0;
-            saveSplitToolButton.Enabled = Editing & valid;
+            bool hasDuration = duration.Value.HasValue;
+            bool projektGewählt = hasDuration && ConvertToInt(projectId.SelectedValue) != 0;
+            saveSplitToolButton.Enabled = Editing & hasDuration;
             saveToolButton.Enabled = Editing;
             saveAndNewToolButton.Enabled = Editing;
             cancelToolButton.Enabled = Editing;
-            saveButton.Enabled = Editing & valid;
-            cancelButton.Enabled = Editing & valid;
+            saveButton.Enabled = Editing & hasDuration;
+            cancelButton.Enabled = Editing & hasDuration;
 
             begin.Enabled = Editing & !_config.InputDuration;
             end.Enabled = Editing & !_config.InputDuration;
             duration.Enabled = Editing & _config.InputDuration;
 
-            projectId.Enabled = Editing & valid;
+            projectId.Enabled = Editing & hasDuration;
             subProjectId.Enabled = Editing & projektGewählt;
             servicePhaseId.Enabled = Editing & projektGewählt;
             operationId.Enabled = Editing & projektGewählt;
             tradeId.Enabled = Editing & projektGewählt;
-            description.Enabled = Editing & valid;
+            description.Enabled = Editing & hasDuration;
 
             destination.Enabled = Editing & projektGewählt;
             kilometer.Enabled = Editing & projektGewählt;
@@ -484,12 +484,12 @@ namespace prilaZa.Time.UI.WinForms.Views
             // When focus left the project box, the sub-project box may still have been disabled,
             // so tabbing landed on the description. Once the fields are enabled, focus moves back
             // to the sub-project box. The flag applies to one call only.
-            if (description.Focused && _projectLeaved)
+            if (description.Focused && _projectLeft)
             {
                 subProjectId.Focus();
             }
 
-            _projectLeaved = false;
+            _projectLeft = false;
         }
 
         private void EditingStartedHandler(EditingStarted ev)
@@ -580,62 +580,62 @@ namespace prilaZa.Time.UI.WinForms.Views
 
         private void projectId_Leave(object sender, EventArgs e)
         {
-            _projectLeaved = true;
+            _projectLeft = true;
         }
 
         private void description_MouseClick(object sender, MouseEventArgs e)
         {
             // A deliberate click into the description cancels the focus redirect back to the
             // sub-project box.
-            _projectLeaved = false;
+            _projectLeft = false;
         }
 
         private void Recalc()
         {
             // Seconds and the date part are dropped: only hour and minute go into each span.
-            var _begin = begin.Value is null ? (TimeSpan?) null : new TimeSpan(begin.Value.Value.Hour, begin.Value.Value.Minute, 0);
-            var _end = end.Value is null ? (TimeSpan?) null : new TimeSpan(end.Value.Value.Hour, end.Value.Value.Minute, 0);
-            var _duration = duration.Value is null ? (TimeSpan?)null : new TimeSpan(duration.Value.Value.Hour, duration.Value.Value.Minute, 0);
+            var beginTime = begin.Value is null ? (TimeSpan?) null : new TimeSpan(begin.Value.Value.Hour, begin.Value.Value.Minute, 0);
+            var endTime = end.Value is null ? (TimeSpan?) null : new TimeSpan(end.Value.Value.Hour, end.Value.Value.Minute, 0);
+            var durationTime = duration.Value is null ? (TimeSpan?)null : new TimeSpan(duration.Value.Value.Hour, duration.Value.Value.Minute, 0);
             // In duration input mode the typed duration is kept and begin and end are not used to
             // compute it.
             if (!_config.InputDuration)
             {
-                if (_begin.HasValue && _end.HasValue)
+                if (beginTime.HasValue && endTime.HasValue)
                 {
                     // An end of 00:00 counts as midnight at the end of the day, so begin 22:30 and
                     // end 00:00 give a duration of 1:30.
-                    if (_end == TimeSpan.Zero)
+                    if (endTime == TimeSpan.Zero)
                     {
-                        _duration = new TimeSpan(1, 0, 0, 0).Subtract(_begin.Value);
+                        durationTime = new TimeSpan(1, 0, 0, 0).Subtract(beginTime.Value);
                     }
                     else
                     {
-                        _duration = _end.Value.Subtract(_begin.Value);
+                        durationTime = endTime.Value.Subtract(beginTime.Value);
                     }
                 }
                 else
                 {
-                    _duration = null;
+                    durationTime = null;
                 }
             }
 
-            if (_begin.HasValue)
+            if (beginTime.HasValue)
             {
                 // The time is stored on DateTime.MinValue, so the controls hold only a time of
                 // day.
-                begin.Value = DateTime.MinValue.Add(_begin.Value);
+                begin.Value = DateTime.MinValue.Add(beginTime.Value);
             }
 
-            if (_end.HasValue)
+            if (endTime.HasValue)
             {
-                end.Value = DateTime.MinValue.Add(_end.Value);
+                end.Value = DateTime.MinValue.Add(endTime.Value);
             }
 
             // A zero or negative result, such as begin 10:00 and end 09:00, empties the duration
             // field. An empty duration disables saving and the entry fields in SwitchControls.
-            if (_duration.HasValue && _duration.Value > TimeSpan.Zero)
+            if (durationTime.HasValue && durationTime.Value > TimeSpan.Zero)
             {
-                duration.Value = DateTime.MinValue.Add(_duration.Value);
+                duration.Value = DateTime.MinValue.Add(durationTime.Value);
             }
             else
             {

@@ -45,7 +45,7 @@ namespace prilaZa.Time.UI.WinForms.Views
 
         private System.ComponentModel.IContainer components = null;
         private TextBox comment;
-        private Label CommentLabel;
+        private Label commentLabel;
         private Label dateLabel;
         private Label employeeLabel;
         private ComboBox employee;
@@ -156,7 +156,7 @@ namespace prilaZa.Time.UI.WinForms.Views
 
                     LoadWorkDay().ContinueWith((Task x) =>
                     {
-                        //Event wird von Aufbufer (Date_Setter) ausgelöst.
+                        //Event wird von Aufrufer (Date_Setter) ausgelöst.
                     });
                 }
             }
@@ -186,7 +186,7 @@ namespace prilaZa.Time.UI.WinForms.Views
                     currentWorkTimeId = WorkTime == null ? 0 : WorkTime.Id;
 
                     //Workaround: Neue Auswahl für Worktimes erzwingen wenn WorkDayId beibehalten.
-                    //Sonst ist SelectWorkTime Event-Handler deaktiviert (LoadingWorkDay gesetzt).
+                    //Sonst ist workTimes_SelectedIndexChanged deaktiviert (_loadingWorkDay gesetzt).
                     //Nachher ist wieder aktiviert
                     workTimes.DataSource = new List<WorkTimeRM>();
                 }
@@ -449,9 +449,9 @@ namespace prilaZa.Time.UI.WinForms.Views
 
         private async Task SaveComment()
         {
-            var com = comment.Text;
+            var commentText = comment.Text;
 
-            if (WorkDay != null && com == (WorkDay.Comment ?? string.Empty))
+            if (WorkDay != null && commentText == (WorkDay.Comment ?? string.Empty))
             {
                 //Keine Änderung.
                 return;
@@ -463,14 +463,14 @@ namespace prilaZa.Time.UI.WinForms.Views
                 // restored before saving.
                 await EnsureWorkDayExists();
 
-                comment.Text = com;
+                comment.Text = commentText;
                 // Stays disabled until the save finishes; SwitchControls enables it again.
                 comment.Enabled = false;
-                await _timeCaptureService.ChangeComment(WorkDay.Id, com);
+                await _timeCaptureService.ChangeComment(WorkDay.Id, commentText);
 
                 _logger.Debug("Tagesbemerkung gespeichert.");
 
-                WorkDay.Comment = com;
+                WorkDay.Comment = commentText;
             }
             catch (Exception ex)
             {
@@ -568,21 +568,21 @@ namespace prilaZa.Time.UI.WinForms.Views
             }
         }
 
-        private void SwitchControls(bool editing)
+        private void SwitchControls(bool locked)
         {
-            monthCalendar.Enabled = !editing;
-            employee.Enabled = !editing;
-            workTimes.Enabled = !editing;
+            monthCalendar.Enabled = !locked;
+            employee.Enabled = !locked;
+            workTimes.Enabled = !locked;
 
             bool allowedEditing = CanEditDate(Date);
-            newButton.Enabled = !editing && allowedEditing;
+            newButton.Enabled = !locked && allowedEditing;
             // Edit and delete also need a selected entry.
-            editButton.Enabled = !editing && workTimes.SelectedIndex > -1 && allowedEditing;
-            deleteButton.Enabled = !editing && workTimes.SelectedIndex > -1 && allowedEditing;
+            editButton.Enabled = !locked && workTimes.SelectedIndex > -1 && allowedEditing;
+            deleteButton.Enabled = !locked && workTimes.SelectedIndex > -1 && allowedEditing;
 
-            workBegin.Enabled = !editing && allowedEditing;
-            workEnd.Enabled = !editing && allowedEditing;
-            comment.Enabled = !editing && allowedEditing;
+            workBegin.Enabled = !locked && allowedEditing;
+            workEnd.Enabled = !locked && allowedEditing;
+            comment.Enabled = !locked && allowedEditing;
         }
 
         private bool CanEditDate(DateTime date)
@@ -608,7 +608,7 @@ namespace prilaZa.Time.UI.WinForms.Views
 
             LoadWorkDay().ContinueWith((Task x) =>
             {
-                //Event wird von Aufbufer (WorkTimeEditingFinishedHandler) ausgelöst.
+                //Event wird von Aufrufer (WorkTimeEditingFinishedHandler) ausgelöst.
             });
         }
 
@@ -668,10 +668,10 @@ namespace prilaZa.Time.UI.WinForms.Views
 
             // An empty holiday name leaves the remark unchanged; the text is only stored when the
             // field loses focus.
-            string holodayName = await _timeCaptureService.GetHolidayName(Employee.Id, Date);
-            if (!string.IsNullOrEmpty(holodayName))
+            string holidayName = await _timeCaptureService.GetHolidayName(Employee.Id, Date);
+            if (!string.IsNullOrEmpty(holidayName))
             {
-                comment.Text = holodayName;
+                comment.Text = holidayName;
             }
         }
 
@@ -724,20 +724,20 @@ namespace prilaZa.Time.UI.WinForms.Views
             e.DrawFocusRectangle();
         }
 
-        private void begin_Leave(object sender, EventArgs e)
+        private void workBegin_Leave(object sender, EventArgs e)
         {
             // Started without awaiting when focus leaves the field.
             SaveBeginEnd().ContinueWith((Task x) =>
             {
-                //Event wird von Aufbufer (Focus-Verlassen) ausgelöst.
+                //Event wird von Aufrufer (Focus-Verlassen) ausgelöst.
             });
         }
 
-        private void end_Leave(object sender, EventArgs e)
+        private void workEnd_Leave(object sender, EventArgs e)
         {
             SaveBeginEnd().ContinueWith((Task x) =>
             {
-                //Event wird von Aufbufer (Focus-Verlassen) ausgelöst.
+                //Event wird von Aufrufer (Focus-Verlassen) ausgelöst.
             });
         }
 
@@ -745,7 +745,7 @@ namespace prilaZa.Time.UI.WinForms.Views
         {
             SaveComment().ContinueWith((Task x) =>
             {
-                //Event wird von Aufbufer (Focus-Verlassen) ausgelöst.
+                //Event wird von Aufrufer (Focus-Verlassen) ausgelöst.
             });
         }
 
@@ -761,7 +761,7 @@ namespace prilaZa.Time.UI.WinForms.Views
         private void InitializeComponent()
         {
             this.comment = new TextBox();
-            this.CommentLabel = new Label();
+            this.commentLabel = new Label();
             this.dateLabel = new Label();
             this.employeeLabel = new Label();
             this.employee = new ComboBox();
@@ -785,14 +785,14 @@ namespace prilaZa.Time.UI.WinForms.Views
             this.comment.Leave += new EventHandler(this.comment_Leave);
             this.comment.MouseDoubleClick += new MouseEventHandler(this.comment_MouseDoubleClick);
             // 
-            // CommentLabel
+            // commentLabel
             // 
-            this.CommentLabel.AutoSize = true;
-            this.CommentLabel.Location = new Point(0, 202);
-            this.CommentLabel.Name = "CommentLabel";
-            this.CommentLabel.Size = new Size(61, 13);
-            this.CommentLabel.TabIndex = 52;
-            this.CommentLabel.Text = "Bemerkung";
+            this.commentLabel.AutoSize = true;
+            this.commentLabel.Location = new Point(0, 202);
+            this.commentLabel.Name = "commentLabel";
+            this.commentLabel.Size = new Size(61, 13);
+            this.commentLabel.TabIndex = 52;
+            this.commentLabel.Text = "Bemerkung";
             // 
             // dateLabel
             // 
@@ -895,7 +895,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             this.workBegin.Size = new Size(50, 20);
             this.workBegin.TabIndex = 2;
             this.workBegin.Value = null;
-            this.workBegin.Leave += new EventHandler(this.begin_Leave);
+            this.workBegin.Leave += new EventHandler(this.workBegin_Leave);
             // 
             // workEnd
             // 
@@ -906,7 +906,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             this.workEnd.Size = new Size(50, 20);
             this.workEnd.TabIndex = 3;
             this.workEnd.Value = null;
-            this.workEnd.Leave += new EventHandler(this.end_Leave);
+            this.workEnd.Leave += new EventHandler(this.workEnd_Leave);
             // 
             // TimeCaptureListView
             // 
@@ -920,7 +920,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             this.Controls.Add(this.monthCalendar);
             this.Controls.Add(this.statisticPanel);
             this.Controls.Add(this.comment);
-            this.Controls.Add(this.CommentLabel);
+            this.Controls.Add(this.commentLabel);
             this.Controls.Add(this.dateLabel);
             this.Controls.Add(this.employeeLabel);
             this.Controls.Add(this.employee);
@@ -933,15 +933,15 @@ namespace prilaZa.Time.UI.WinForms.Views
         }
     }
 
-    public static class ObjectCollectionExtentionMethods
+    public static class ObjectCollectionExtensions
     {
         /// <summary>
         /// Returns default(T) when nothing matches; an item that is not a T makes the foreach cast
         /// throw.
         /// </summary>
-        public static T Find<T>(this ComboBox.ObjectCollection oc, Predicate<T> match)
+        public static T Find<T>(this ComboBox.ObjectCollection items, Predicate<T> match)
         {
-            foreach (T item in oc)
+            foreach (T item in items)
             {
                 if (match(item))
                 {

@@ -36,7 +36,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             {
                 // Abonnieren/Subscribe:
                 _eventHub.Subscribe<WorkDayChanged>(this, async ev => await WorkDayChangedHandler(ev));
-                _eventHub.Subscribe<EmployeeChanged>(this, async ev => await UserChangedHandler(ev));
+                _eventHub.Subscribe<EmployeeChanged>(this, async ev => await EmployeeChangedHandler(ev));
 
                 _cancellationToken.Register(SessionTokenCancelled);
             });
@@ -51,7 +51,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             _eventHub.Unsubscribe(this);
         }
 
-        private async Task UserChangedHandler(EmployeeChanged ev)
+        private async Task EmployeeChangedHandler(EmployeeChanged ev)
         {
             await Task.Run(() => _userWorkHoursPerDay = ev.Employee.WorkHoursPerDay);
         }
@@ -81,7 +81,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             // Reset the color first so a box without a switch time never keeps an earlier red or
             // green.
             textBox.ForeColor = SystemColors.WindowText;
-            textBox.Text = GetFormated(time);
+            textBox.Text = FormatDuration(time);
             if (colorSwitchTime != null)
             {
                 // Below the switch time is red; equal or above is green, so a difference of
@@ -107,7 +107,7 @@ namespace prilaZa.Time.UI.WinForms.Views
         /// hours and would lose its minus. TotalHours lets totals pass 24: 26.5 h shows "26:30" and
         /// -1.5 h shows "-1:30".
         /// </summary>
-        private string GetFormated(TimeSpan duration)
+        private string FormatDuration(TimeSpan duration)
         {
             var sign = duration < TimeSpan.Zero ? "-" : "";
             var hours = Math.Abs((int)duration.TotalHours);

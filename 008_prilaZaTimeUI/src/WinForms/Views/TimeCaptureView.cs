@@ -9,7 +9,7 @@ namespace prilaZa.Time.UI.WinForms.Views
     {
         private TimeCaptureListView _listView;
         private TimeCaptureEditView _editView;
-        private TimeCaptureStatisticsView _statistictsView;
+        private TimeCaptureStatisticsView _statisticsView;
 
         public TimeCaptureView(TimeCaptureListView listView,
                                TimeCaptureEditView editView,
@@ -20,7 +20,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             // Dependency Injection
             _listView = listView;
             _editView = editView;
-            _statistictsView = statisticsView;
+            _statisticsView = statisticsView;
         }
 
         public async Task InitializeAsync()
@@ -39,7 +39,7 @@ namespace prilaZa.Time.UI.WinForms.Views
 
             // The statistics view subscribes to its events before the edit and list views
             // initialize.
-            await _statistictsView.InitializeAsync();
+            await _statisticsView.InitializeAsync();
             await _editView.InitializeAsync();
             await _listView.InitializeAsync();
         }
@@ -50,7 +50,7 @@ namespace prilaZa.Time.UI.WinForms.Views
             // through _editView.
             _listView = null;
             _editView = null;
-            _statistictsView = null;
+            _statisticsView = null;
         }
 
         /// <summary>
