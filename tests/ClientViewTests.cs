@@ -365,6 +365,16 @@ namespace prilaZa.Tests
                 ChooseDate(list, date);
                 Assert.Equal("Baustelle", comment.Text);
 
+                // Another day chosen while the remark's day is created keeps its own remark.
+                var readModels = _server.ReadModels(_server.LogIn("anna"));
+                ChooseDate(list, date.AddDays(-2));
+                comment.Text = "Regen";
+                Call(list, "comment_Leave", null, EventArgs.Empty);
+                ChooseDate(list, date);
+                Pump(() => Task.Run(() => readModels.GetWorkDay(2, date.AddDays(-2))).Result?.Comment == "Regen");
+                Assert.Equal("Baustelle", Task.Run(() => readModels.GetWorkDay(2, date)).Result.Comment);
+                Assert.Equal("Baustelle", comment.Text);
+
                 var calendar = new CalendarService(new HardcodedHolidaySource());
                 var holiday = Enumerable.Range(0, 365).Select(d => DateTime.Today.AddDays(d)).First(d => calendar.IsHoliday("Deutschland", "Bayern", d));
                 ChooseDate(list, holiday);

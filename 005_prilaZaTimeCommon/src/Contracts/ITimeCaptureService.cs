@@ -10,7 +10,10 @@ namespace prilaZa.Time.Common.Contracts
 	/// </summary>
 	public interface ITimeCaptureService
 	{
-		Task CreateWorkDay(int employeeId, DateTime date, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// Answers the id of the day's work day.
+		/// </summary>
+		Task<int> CreateWorkDay(int employeeId, DateTime date, CancellationToken cancellationToken = default);
 		/// <summary>
 		/// Begin and end are nullable so either one can be left unset.
 		/// </summary>

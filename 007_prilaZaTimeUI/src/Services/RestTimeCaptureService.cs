@@ -22,8 +22,8 @@ namespace prilaZa.Time.UI.Services
         /// <summary>
         /// Sends no body; the employee and date are carried in the route alone.
         /// </summary>
-        public async Task CreateWorkDay(int employeeId, DateTime date, CancellationToken cancellationToken = default(CancellationToken)) {
-            await PostObject(Format(_routing.CreateWorkDay, new { employeeId, date }), null, cancellationToken);
+        public async Task<int> CreateWorkDay(int employeeId, DateTime date, CancellationToken cancellationToken = default(CancellationToken)) {
+            return await PostObject<int>(Format(_routing.CreateWorkDay, new { employeeId, date }), null, cancellationToken);
         }
 
         /// <summary>

@@ -422,22 +422,29 @@ namespace prilaZa.Time.UI.WinForms.Views
             try
             {
                 // Creating the work day reloads it, which overwrites both time fields with stored
-                // values; the captured values are written back before saving.
-                await EnsureWorkDayExists();
+                // values; the captured values are written back before saving. A day chosen while
+                // it is created keeps its own values.
+                var workDayId = await EnsureWorkDayExists();
 
-                workBegin.Value = begin;
-                workEnd.Value = end;
+                if (WorkDay.Id == workDayId)
+                {
+                    workBegin.Value = begin;
+                    workEnd.Value = end;
+                }
 
-                await _timeCaptureService.ChangeBeginEnd(WorkDay.Id, begin, end);
+                await _timeCaptureService.ChangeBeginEnd(workDayId, begin, end);
 
                 _logger.Debug("Beginn und Ende des Arbeitstags gespeichert.");
 
-                // Only the time of day is kept, on top of DateTime.MinValue; an empty field becomes
-                // midnight, e.g. 07:30 becomes MinValue plus 7 h 30 min.
-                WorkDay.WorkBegin =  DateTime.MinValue.Add(begin == null ? TimeSpan.Zero : begin.Value.TimeOfDay);
-                WorkDay.WorkEnd = DateTime.MinValue.Add(end == null ? TimeSpan.Zero : end.Value.TimeOfDay);
+                if (WorkDay.Id == workDayId)
+                {
+                    // Only the time of day is kept, on top of DateTime.MinValue; an empty field becomes
+                    // midnight, e.g. 07:30 becomes MinValue plus 7 h 30 min.
+                    WorkDay.WorkBegin =  DateTime.MinValue.Add(begin == null ? TimeSpan.Zero : begin.Value.TimeOfDay);
+                    WorkDay.WorkEnd = DateTime.MinValue.Add(end == null ? TimeSpan.Zero : end.Value.TimeOfDay);
 
-                _eventHub.Publish(new WorkDayChanged(_workDay));
+                    _eventHub.Publish(new WorkDayChanged(_workDay));
+                }
             }
             catch (Exception ex)
             {
@@ -460,17 +467,23 @@ namespace prilaZa.Time.UI.WinForms.Views
             try
             {
                 // Creating the work day reloads it and resets the text box, so the captured text is
-                // restored before saving.
-                await EnsureWorkDayExists();
+                // restored before saving. A day chosen while it is created keeps its own remark.
+                var workDayId = await EnsureWorkDayExists();
 
-                comment.Text = commentText;
+                if (WorkDay.Id == workDayId)
+                {
+                    comment.Text = commentText;
+                }
                 // Stays disabled until the save finishes; SwitchControls enables it again.
                 comment.Enabled = false;
-                await _timeCaptureService.ChangeComment(WorkDay.Id, commentText);
+                await _timeCaptureService.ChangeComment(workDayId, commentText);
 
                 _logger.Debug("Tagesbemerkung gespeichert.");
 
-                WorkDay.Comment = commentText;
+                if (WorkDay.Id == workDayId)
+                {
+                    WorkDay.Comment = commentText;
+                }
             }
             catch (Exception ex)
             {
@@ -542,12 +555,17 @@ namespace prilaZa.Time.UI.WinForms.Views
             _eventHub.Publish(new EditingStarted());
         }
 
-        private async Task EnsureWorkDayExists()
+        /// <summary>
+        /// Answers the id of the work day that was shown when called, even when another day is
+        /// chosen while it is created.
+        /// </summary>
+        private async Task<int> EnsureWorkDayExists()
         {
-            if (WorkDay.Id == 0)
+            var workDayId = WorkDay.Id;
+            if (workDayId == 0)
             {
                 // Workday erstellen
-                await _timeCaptureService.CreateWorkDay(Employee.Id, Date);
+                workDayId = await _timeCaptureService.CreateWorkDay(Employee.Id, Date);
 
                 // da die Workday immer zu der Workday geholt wird, wird alles
                 // andere auch zurückgesetzt.
@@ -556,6 +574,7 @@ namespace prilaZa.Time.UI.WinForms.Views
                 // create zurück geholt...
                 await LoadWorkDay();
             }
+            return workDayId;
         }
 
         private bool Editing
